@@ -1,0 +1,31 @@
+namespace SQLDBCompare
+{
+	/// <summary>
+	/// Values are consecutive from zero, so each member presumably doubles as an image index;
+	/// reordering or inserting shifts every icon.
+	/// </summary>
+	internal enum ItemIcon
+	{
+		SQL_SERVER_ICON  = 0,
+		SQL_DATABASES_ICON,
+		SQL_DATABASE_ICON,
+		SQL_DIAGRAM_FOLDER_ICON,
+		SQL_DIAGRAM_ICON,
+		SQL_TABLE_FOLDER_ICON,
+		SQL_TABLE_ICON,
+		SQL_VIEW_FOLDER_ICON,
+		SQL_VIEW_ICON,
+		SQL_STOREDPROC_FOLDER_ICON,
+		SQL_STOREDPROC_ICON,
+		SQL_ROLE_FOLDER_ICON,
+		SQL_ROLE_ICON,
+		SQL_RULE_FOLDER_ICON,
+		SQL_RULE_ICON,
+		SQL_DEFAULT_FOLDER_ICON,
+		SQL_DEFAULT_ICON,
+		SQL_USERDEFDATA_FOLDER_ICON,
+		SQL_USERDEFDATA_ICON,
+		SQL_USERDEFFUNC_FOLDER_ICON,
+		SQL_USERDEFFUNC_ICON,
+	};
+}
