@@ -2,14 +2,6 @@ using System.Windows.Forms;
 
 namespace SQLDBCompareCmd
 {
-    using SQLDBCompareCommon.Comparison;
-    using SQLDBCompareCommon.Comparison.Types;
-
-    using SQLAgent;
-    using SQLDBCompareCommon;
-    using SQLServerDDLCommon;
-    using SQLDDLCommon;
-
     /// <summary>
     /// Members have no explicit values, so each icon's number is its position in the list. Folder
     /// and item entries alternate from the diagram folder onward, so inserting or reordering shifts
