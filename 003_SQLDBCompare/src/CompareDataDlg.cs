@@ -11,6 +11,7 @@ using System.IO;
 
 using SyntaxColoredEditor;
 using BestCommonObj;
+using SQLDBCompareCmd;
 
 namespace SQLDBCompare
 {
@@ -335,7 +336,7 @@ namespace SQLDBCompare
 
             // The last argument is false for the right editor and true for the left one. The
             // reason text is shown whether or not the SQL is valid.
-            CompareDatabaseOptionDlg.IsValidGenericSQL(
+            SelectColumnsFromTwoTablesDlg.IsValidGenericSQL(
                 syntaxColoredEditor2.TextContent,
                 out strReason,
                 false);
@@ -348,7 +349,7 @@ namespace SQLDBCompare
         {
             string strReason="";
 
-            CompareDatabaseOptionDlg.IsValidGenericSQL(
+            SelectColumnsFromTwoTablesDlg.IsValidGenericSQL(
                 syntaxColoredEditor1.TextContent,
                 out strReason,
                 true);
@@ -488,12 +489,12 @@ namespace SQLDBCompare
             int nRecNum1 = -1;
             int nRecNum2 = -1;
 
-            if (!CompareDatabaseOptionDlg.IsValidGenericSQL(syntaxColoredEditor1.TextContent, out strReason, true))
+            if (!SelectColumnsFromTwoTablesDlg.IsValidGenericSQL(syntaxColoredEditor1.TextContent, out strReason, true))
             {
                 MessageBox.Show(strReason,"Syntax Error");
                 return;
             }
-            if (!CompareDatabaseOptionDlg.IsValidGenericSQL(syntaxColoredEditor2.TextContent, out strReason, false))
+            if (!SelectColumnsFromTwoTablesDlg.IsValidGenericSQL(syntaxColoredEditor2.TextContent, out strReason, false))
             {
                 MessageBox.Show(strReason, "Syntax Error");
                 return;

@@ -19,6 +19,7 @@ using sqldmoTypeLib;
 using SQLDBCompare;
 using BestCommonObj;
 using Microsoft.Win32;
+using SQLDBCompareCmd;
 
 namespace SQLDBCompare
 {
@@ -124,9 +125,9 @@ namespace SQLDBCompare
         /// licensed, 1 as trial (m_strLicenseInfoMsg then holds the days left), and 3, 4 and 5
         /// block comparing. Starting at 3 keeps comparing blocked until a key has been checked.
         /// </summary>
-        private static int m_nVersionStatus = 3;
+        internal static int m_nVersionStatus = 3;
         public static bool m_bIsFullVersion = false;
-        private static string m_strLicenseInfoMsg = "";
+        internal static string m_strLicenseInfoMsg = "";
 
         public static string strProductCode = "SDC_Rel2.1_Trial";
         public static int m_nProductNumber = 102;
@@ -2930,7 +2931,45 @@ namespace SQLDBCompare
             return sqlConfig;
         }
 
-        public SQLDBCmpCfg m_AppConfig = null;
+        public static SQLDBCmpCfg m_AppConfig = null;
+
+        /// <summary>
+        /// Query access and result sets of the two sides for a data compare of two queries.
+        /// </summary>
+        public static StaticData m_accessData1 = null;
+        public static StaticData m_accessData2 = null;
+        public static DataSet m_dataSet1 = null;
+        public static DataSet m_dataSet2 = null;
+
+        /// <summary>
+        /// The rows of every table in the result set.
+        /// </summary>
+        public static int GetRecNumInDataSet(DataSet dataSet)
+        {
+            int nRecNum = 0;
+            foreach (DataTable table in dataSet.Tables)
+            {
+                nRecNum += table.Rows.Count;
+            }
+            return nRecNum;
+        }
+
+        /// <summary>
+        /// Releases the result sets of the last data compare.
+        /// </summary>
+        public static void DisposeDataSets()
+        {
+            if (m_dataSet1 != null)
+            {
+                m_dataSet1.Dispose();
+                m_dataSet1 = null;
+            }
+            if (m_dataSet2 != null)
+            {
+                m_dataSet2.Dispose();
+                m_dataSet2 = null;
+            }
+        }
         private String pathMRU = "Software\\ElteBex\\SQLDBCompare\\Recently Used Files";
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using DTS;
+using SQLDBCompareCmd;
 
 namespace SQLDBCompare
 {
