@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace SqlServerStandIn
@@ -28,15 +29,24 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>SQLDBCOMPARE_DATA, or the data folder beside this stand-in's sources.</summary>
+		/// <summary>
+		/// SQLDBCOMPARE_DATA, or else stubs/SqlServer/data of the checkout the running assembly was
+		/// built in (found upwards from its folder, so that programs built beside the stand-in find
+		/// it as well).
+		/// </summary>
 		public static string DataFolder
 		{
 			get
 			{
 				string strFolder = Environment.GetEnvironmentVariable("SQLDBCOMPARE_DATA");
-				if (string.IsNullOrEmpty(strFolder))
-					strFolder = Path.Combine(Path.GetDirectoryName(typeof(Storage).Assembly.Location), "../../../data");
-				return Path.GetFullPath(strFolder);
+				if (!string.IsNullOrEmpty(strFolder))
+					return Path.GetFullPath(strFolder);
+				string strDefault = Path.Combine("stubs", Path.Combine("SqlServer", "data"));
+				string strHere = Path.GetDirectoryName(typeof(Storage).Assembly.Location);
+				for (string strDir = strHere; strDir != null; strDir = Path.GetDirectoryName(strDir))
+					if (Directory.Exists(Path.Combine(strDir, strDefault)))
+						return Path.Combine(strDir, strDefault);
+				return Path.GetFullPath(Path.Combine(strHere, "../../../data"));
 			}
 		}
 
@@ -76,16 +86,48 @@ namespace SqlServerStandIn
 		/// <summary>Database names are matched without regard to case, as SQL Server does.</summary>
 		public static SqliteConnection OpenDatabase(string strName)
 		{
+			SqliteConnection conn = new SqliteConnection("Data Source=" + DatabaseFile(strName));
+			conn.Open();
+			return conn;
+		}
+
+		/// <summary>The file of an existing database, its name matched without regard to case.</summary>
+		public static string DatabaseFile(string strName)
+		{
 			foreach (string strDatabase in ListDatabases())
-			{
 				if (string.Equals(strDatabase, strName, StringComparison.OrdinalIgnoreCase))
-				{
-					SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(DataFolder, strDatabase + ".db"));
-					conn.Open();
-					return conn;
-				}
-			}
+					return Path.Combine(DataFolder, strDatabase + ".db");
 			throw new ArgumentException("Cannot open database \"" + strName + "\" requested by the login. The login failed.");
+		}
+
+		/// <summary>
+		/// If the batch is a CREATE PROCEDURE or CREATE FUNCTION (leading comments allowed), keeps
+		/// its whole text in the object table under the last part of the name ("[dbo].[Name]" gives
+		/// "Name") and returns true; any other batch is left alone and false is returned. A name
+		/// already taken by a table, view, procedure or function is refused as SQL Server does.
+		/// </summary>
+		public static bool SaveObjectText(SqliteConnection conn, string strBatch)
+		{
+			Match match = Regex.Match(strBatch, @"^(?:\s|--[^\n]*|/\*.*?\*/)*CREATE\s+(PROC|PROCEDURE|FUNCTION)\s+"
+				+ @"(?:(?:\[[^\]]+\]|""[^""]+""|[\w@#$]+)\s*\.\s*)*(?:\[(?<name>[^\]]+)\]|""(?<name>[^""]+)""|(?<name>[\w@#$]+))",
+				RegexOptions.IgnoreCase | RegexOptions.Singleline);
+			if (!match.Success)
+				return false;
+			string strName = match.Groups["name"].Value;
+			EnsureObjectTable(conn);
+			using (SqliteCommand cmd = conn.CreateCommand())
+			{
+				cmd.CommandText = "SELECT (SELECT COUNT(*) FROM sqlite_master WHERE name = @name COLLATE NOCASE)"
+					+ " + (SELECT COUNT(*) FROM " + ObjectTable + " WHERE name = @name)";
+				cmd.Parameters.AddWithValue("@name", strName);
+				if (Convert.ToInt64(cmd.ExecuteScalar()) > 0)
+					throw new ArgumentException("There is already an object named '" + strName + "' in the database.");
+				cmd.CommandText = "INSERT INTO " + ObjectTable + " (name, type, definition) VALUES (@name, @type, @definition)";
+				cmd.Parameters.AddWithValue("@type", match.Groups[1].Value.ToUpperInvariant() == "FUNCTION" ? "FN" : "P");
+				cmd.Parameters.AddWithValue("@definition", strBatch);
+				cmd.ExecuteNonQuery();
+			}
+			return true;
 		}
 	}
 }
