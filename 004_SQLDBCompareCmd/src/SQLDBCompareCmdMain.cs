@@ -122,6 +122,8 @@ namespace SQLDBCompareCmd
 				// Background thread prints a dot every second as progress while the queries run;
 				// it is aborted once they return.
 				Thread m_thread = new Thread(new ThreadStart(ThreadProc));
+				// Not aborted when an exception comes first, so it must not keep the program alive.
+				m_thread.IsBackground = true;
 				m_thread.Start();
 
 
@@ -189,6 +191,7 @@ namespace SQLDBCompareCmd
 			VerboseOutput("\nStart comparing query results.\n");
 
 			Thread m_thread = new Thread(new ThreadStart(ThreadProc));
+			m_thread.IsBackground = true;
 			m_thread.Start();
 
 
@@ -252,6 +255,7 @@ namespace SQLDBCompareCmd
 			try
 			{
 				Thread m_thread = new Thread(new ThreadStart(ThreadProc));
+				m_thread.IsBackground = true;
 				m_thread.Start();
 
 				string strDataRow = "";
