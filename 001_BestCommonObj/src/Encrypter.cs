@@ -21,8 +21,13 @@ namespace BestCommonObj
 			return Convert.ToBase64String(Transform(plain, true));
 		}
 
+		/// <summary>
+		/// An empty stored value, as a hand-written file may hold, is an empty password.
+		/// </summary>
 		public static string DecryptString(string strEncrypted)
 		{
+			if (string.IsNullOrEmpty(strEncrypted))
+				return "";
 			byte[] cipher = Convert.FromBase64String(strEncrypted ?? "");
 			return Encoding.UTF8.GetString(Transform(cipher, false));
 		}
