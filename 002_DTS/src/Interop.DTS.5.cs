@@ -14,7 +14,7 @@ namespace DTS
     /// native slot.
     /// </summary>
     [ComImport, Guid("10020202-EB1C-11CF-AE6E-00AA004A34D5"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), System.Reflection.DefaultMember("Steps"), ComSourceInterfaces("DTS.PackageEvents\0\0")]
-    public class Package2Class : _Package2, DTS.Package2, DTS.PackageEvents_Event, DTS._Package
+    public partial class Package2Class : _Package2, DTS.Package2, DTS.PackageEvents_Event, DTS._Package
     {
         /// <summary>
         /// Returns the lineage value as a BSTR and, through LineageShort, a short integer form of
