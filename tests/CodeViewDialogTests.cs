@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using BestCommonObj;
@@ -8,7 +9,6 @@ namespace SQLDBCompare.Tests
 	/// <summary>
 	/// The two viewers of 001: the difference page and the read-only SQL text.
 	/// </summary>
-	[Collection("Windows Forms")]
 	public class CodeViewDialogTests
 	{
 		[Fact]
@@ -16,31 +16,36 @@ namespace SQLDBCompare.Tests
 		{
 			string strPage = Path.Combine(Path.GetTempPath(), "ShowDiffDlgTest.html");
 			File.WriteAllText(strPage, "<html><body><pre>select OrderID from Orders</pre></body></html>");
-			UiThread.Run(delegate
+			Gui.Run(delegate
 			{
 				ShowDiffDlg dlg = new ShowDiffDlg("dbo.Orders", strPage);
 				dlg.Show();
 				Assert.Equal("Show Difference of dbo.Orders", dlg.Text);
-				Assert.Contains("select OrderID from Orders", UiThread.Find<TextBox>(dlg).Text);
+				Assert.Contains("select OrderID from Orders", Gui.Find<TextBox>(dlg, null).Text);
 				dlg.Close();
 			});
 			File.Delete(strPage);
 		}
 
+		/// <summary>
+		/// Colouring loads the language resource by its exact name; a failure shows a message.
+		/// </summary>
 		[Fact]
 		public void ViewCodeDlgShowsTheTextReadOnly()
 		{
-			UiThread.Run(delegate
+			List<string> messages = Gui.Run(delegate
 			{
 				ViewCodeDlg dlg = new ViewCodeDlg();
 				dlg.ViewString("dbo.V", "CREATE VIEW dbo.V AS\r\nSELECT 1 AS One");
+				dlg.ColorSyntaxContent(true);
 				dlg.Show();
-				TextBox box = UiThread.Find<TextBox>(dlg);
+				TextBox box = Gui.Find<TextBox>(dlg, null);
 				Assert.Equal("View dbo.V", dlg.Text);
 				Assert.Equal("CREATE VIEW dbo.V AS\r\nSELECT 1 AS One", box.Text);
 				Assert.True(box.ReadOnly);
 				dlg.Close();
 			});
+			Assert.Empty(messages);
 		}
 	}
 }

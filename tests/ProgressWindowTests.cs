@@ -7,17 +7,23 @@ namespace SQLDBCompare.Tests
 {
 	/// <summary>
 	/// The progress window as the compare and copy jobs use it: the worker is queued before
-	/// ShowDialog, drives the window through IProgressCallback and ends it.
+	/// ShowDialog, drives the window through IProgressCallback and ends it. The window is left
+	/// to the worker: only End may close it.
 	/// </summary>
-	[Collection("Windows Forms")]
 	public class ProgressWindowTests
 	{
+		static bool LeaveItOpen(Form form)
+		{
+			return form is ProgressWindow;
+		}
+
 		[Fact]
 		public void WorkerDrivesTheWindowAndEndClosesIt()
 		{
-			UiThread.Run(delegate
+			ProgressWindow pWindow = null;
+			Gui.Run(delegate
 			{
-				ProgressWindow pWindow = new ProgressWindow();
+				pWindow = new ProgressWindow();
 				pWindow.Text = "Query databases...";
 				ThreadPool.QueueUserWorkItem(delegate(object status)
 				{
@@ -26,24 +32,23 @@ namespace SQLDBCompare.Tests
 					progress.SetText("Query database A...");
 					progress.StepTo(50);
 					// The rest comes while the dialog is up.
-					while (!pWindow.IsHandleCreated)
+					while (!pWindow.Visible)
 						Thread.Sleep(10);
-					Thread.Sleep(200);
 					progress.SetText("Query database B...");
 					progress.StepTo(100);
 					progress.End();
 				}, pWindow);
-				UiThread.ShowDialogWithin10s(pWindow);
+				pWindow.ShowDialog();
+			}, LeaveItOpen);
 
-				Assert.Equal("Query database B...", UiThread.Find<Label>(pWindow).Text);
-				Assert.Equal(100, UiThread.Find<ProgressBar>(pWindow).Value);
-			});
+			Assert.Equal("Query database B...", Gui.Find<Label>(pWindow, null).Text);
+			Assert.Equal(100, Gui.Find<ProgressBar>(pWindow, null).Value);
 		}
 
 		[Fact]
 		public void EndBeforeTheWindowIsShownStillClosesIt()
 		{
-			UiThread.Run(delegate
+			Gui.Run(delegate
 			{
 				ProgressWindow pWindow = new ProgressWindow();
 				Thread worker = new Thread(delegate()
@@ -56,8 +61,8 @@ namespace SQLDBCompare.Tests
 				worker.Start();
 				worker.Join();
 				Assert.False(pWindow.IsHandleCreated);
-				UiThread.ShowDialogWithin10s(pWindow);
-			});
+				pWindow.ShowDialog();
+			}, LeaveItOpen);
 		}
 	}
 }
