@@ -304,7 +304,7 @@ namespace ActiproSoftware.SyntaxEditor
 
 		public int Offset
 		{
-			get { return m_editor.TextBox.SelectionStart + m_editor.TextBox.SelectionLength; }
+			get { return m_editor.SelectionEnd; }
 		}
 
 		/// <summary>
@@ -403,6 +403,21 @@ namespace ActiproSoftware.SyntaxEditor
 			get { return m_editor.TextBox; }
 		}
 
+		private int SelStart
+		{
+			get { return m_editor.SelectionStart; }
+		}
+
+		private int SelLength
+		{
+			get { return m_editor.SelectionEnd - m_editor.SelectionStart; }
+		}
+
+		private string SelectedText
+		{
+			get { return Box.Text.Substring(SelStart, SelLength); }
+		}
+
 		public DocumentLine CurrentLine
 		{
 			get
@@ -416,23 +431,23 @@ namespace ActiproSoftware.SyntaxEditor
 		{
 			get
 			{
-				return new Selection(Position.FromOffset(m_editor.Document, Box.SelectionStart),
-					Position.FromOffset(m_editor.Document, Box.SelectionStart + Box.SelectionLength));
+				return new Selection(Position.FromOffset(m_editor.Document, m_editor.SelectionStart),
+					Position.FromOffset(m_editor.Document, m_editor.SelectionEnd));
 			}
 		}
 
 		public void CopyToClipboard()
 		{
-			if (Box.SelectionLength > 0)
-				Clipboard.SetText(Box.SelectedText);
+			if (SelLength > 0)
+				Clipboard.SetText(SelectedText);
 		}
 
 		public void CutToClipboard()
 		{
-			if (Box.SelectionLength > 0 && !Box.ReadOnly)
+			if (SelLength > 0 && !Box.ReadOnly)
 			{
-				Clipboard.SetText(Box.SelectedText);
-				m_editor.ReplaceRange(Box.SelectionStart, Box.SelectionLength, "", Box.SelectionStart, 0);
+				Clipboard.SetText(SelectedText);
+				m_editor.ReplaceRange(SelStart, SelLength, "", SelStart, 0);
 			}
 		}
 
@@ -440,7 +455,7 @@ namespace ActiproSoftware.SyntaxEditor
 		{
 			string strPaste = Clipboard.GetText();
 			if (strPaste.Length > 0)
-				m_editor.ReplaceRange(Box.SelectionStart, Box.SelectionLength, strPaste, Box.SelectionStart + strPaste.Length, 0);
+				m_editor.ReplaceRange(SelStart, SelLength, strPaste, SelStart + strPaste.Length, 0);
 		}
 
 		/// <summary>
@@ -448,8 +463,8 @@ namespace ActiproSoftware.SyntaxEditor
 		/// </summary>
 		public void Delete()
 		{
-			int nStart = Box.SelectionStart;
-			int nLength = Box.SelectionLength;
+			int nStart = SelStart;
+			int nLength = SelLength;
 			string strText = Box.Text;
 			if (nLength == 0 && nStart < strText.Length)
 				nLength = (strText[nStart] == '\r' && nStart + 1 < strText.Length && strText[nStart + 1] == '\n') ? 2 : 1;
@@ -462,8 +477,8 @@ namespace ActiproSoftware.SyntaxEditor
 		/// </summary>
 		public void DeleteHorizontalWhitespace()
 		{
-			int nStart = Box.SelectionStart;
-			int nEnd = nStart + Box.SelectionLength;
+			int nStart = SelStart;
+			int nEnd = nStart + SelLength;
 			string strText = Box.Text;
 			if (nStart == nEnd)
 			{
@@ -478,12 +493,12 @@ namespace ActiproSoftware.SyntaxEditor
 
 		public void ChangeCharacterCasing(CharacterCasing casing)
 		{
-			string strSelected = Box.SelectedText;
+			string strSelected = SelectedText;
 			if (casing == CharacterCasing.Lower)
 				strSelected = strSelected.ToLower();
 			else if (casing == CharacterCasing.Upper)
 				strSelected = strSelected.ToUpper();
-			m_editor.ReplaceRange(Box.SelectionStart, Box.SelectionLength, strSelected, Box.SelectionStart, strSelected.Length);
+			m_editor.ReplaceRange(SelStart, SelLength, strSelected, SelStart, strSelected.Length);
 		}
 
 		/// <summary>
@@ -513,8 +528,8 @@ namespace ActiproSoftware.SyntaxEditor
 		/// </summary>
 		public void Indent()
 		{
-			if (Box.SelectionLength == 0)
-				m_editor.ReplaceRange(Box.SelectionStart, 0, "\t", Box.SelectionStart + 1, 0);
+			if (SelLength == 0)
+				m_editor.ReplaceRange(SelStart, 0, "\t", SelStart + 1, 0);
 			else
 				ChangeSelectedLines(delegate(string strLine) { return strLine.Length > 0 ? "\t" + strLine : strLine; });
 		}
@@ -571,8 +586,8 @@ namespace ActiproSoftware.SyntaxEditor
 		private void ChangeSelectedLines(Converter<string, string> change)
 		{
 			DocumentLineCollection lines = m_editor.Document.Lines;
-			int nSelEnd = Box.SelectionStart + Box.SelectionLength;
-			int nFirst = lines.IndexOfOffset(Box.SelectionStart);
+			int nSelEnd = m_editor.SelectionEnd;
+			int nFirst = lines.IndexOfOffset(SelStart);
 			int nLast = lines.IndexOfOffset(nSelEnd);
 			if (nLast > nFirst && lines[nLast].StartOffset == nSelEnd)
 				nLast--;

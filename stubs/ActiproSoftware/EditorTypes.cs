@@ -79,8 +79,8 @@ namespace ActiproSoftware.SyntaxEditor
 				string strText = item.Text;
 				menu.MenuItems.Add(strText, delegate(object sender, EventArgs e)
 				{
-					TextBox box = m_editor.TextBox;
-					m_editor.ReplaceRange(box.SelectionStart, box.SelectionLength, strText, box.SelectionStart + strText.Length, 0);
+					int nStart = m_editor.SelectionStart;
+					m_editor.ReplaceRange(nStart, m_editor.SelectionEnd - nStart, strText, nStart + strText.Length, 0);
 				});
 			}
 			Point caret = m_editor.TextBox.GetPositionFromCharIndex(Math.Max(0, m_editor.Caret.Offset - 1));

@@ -58,7 +58,6 @@ namespace ActiproSoftware.SyntaxEditor
 			m_textBox.WordWrap = false;
 			m_textBox.HideSelection = false;
 			m_textBox.ScrollBars = ScrollBars.Both;
-			m_textBox.Dock = DockStyle.Fill;
 			m_textBox.TextChanged += new EventHandler(this.textBox_TextChanged);
 			m_textBox.KeyUp += new KeyEventHandler(this.textBox_KeyUp);
 			m_textBox.MouseUp += new MouseEventHandler(this.textBox_MouseUp);
@@ -157,6 +156,18 @@ namespace ActiproSoftware.SyntaxEditor
 		internal TextBox TextBox
 		{
 			get { return m_textBox; }
+		}
+
+		// Mono's text box can report a selection that runs past the end of the text, so both
+		// ends are kept inside it.
+		internal int SelectionStart
+		{
+			get { return Math.Min(m_textBox.SelectionStart, m_textBox.Text.Length); }
+		}
+
+		internal int SelectionEnd
+		{
+			get { return Math.Min(m_textBox.SelectionStart + m_textBox.SelectionLength, m_textBox.Text.Length); }
 		}
 		#endregion
 
@@ -409,6 +420,16 @@ namespace ActiproSoftware.SyntaxEditor
 		{
 			m_textBox.ContextMenu = this.ContextMenu;
 			base.OnContextMenuChanged(e);
+		}
+
+		/// <summary>
+		/// The box fills the editor. Its bounds are set here rather than by docking: Mono keeps a
+		/// docked multiline box at its first height once its window is made.
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs levent)
+		{
+			m_textBox.Bounds = this.ClientRectangle;
+			base.OnLayout(levent);
 		}
 
 		protected override void OnGotFocus(EventArgs e)
