@@ -72,6 +72,9 @@ namespace SQLDBCompare
 			// LoadConfig must run before DisplaySQLScript, since checking a radio button there
 			// fills the sort list and builds the ORDER BY text.
 			LoadConfig();
+			// Mono raises no ItemCheck for the columns checked before the list is shown, so the
+			// SELECT part is built here from them.
+			GetScriptAfterSelectColumnOrderChanged();
 			DisplaySQLScript();
 
 			this.Text = "Select Columns To Compare Dialog - Table ("+table1.Name+")";

@@ -94,6 +94,10 @@ namespace SQLDBCompare
 			this.config1.Text =  "Config Table " + m_table1.Name + " on " + m_strServer1;
 			this.config2.Text =  "Config Table " + m_table2.Name + " on " + m_strServer2;
 
+			// Mono raises no ItemCheck for the columns checked before the lists are shown, so the
+			// SELECT parts are built here from them.
+			GetScriptAfterSelectColumnOrder1Changed();
+			GetScriptAfterSelectColumnOrder2Changed();
 			DisplaySQLScript1();
 			DisplaySQLScript2();
 			this.Text = "Select Columns To Compare from Two Tables Dialog";

@@ -7,7 +7,11 @@ using System.Windows.Forms;
 
 namespace AxSHDocVw
 {
-	public class AxWebBrowser : System.Windows.Forms.Control, ISupportInitialize
+	/// <summary>
+	/// A Panel, not a plain Control: under Mono a text box docked in a plain Control keeps the
+	/// height of one line.
+	/// </summary>
+	public class AxWebBrowser : System.Windows.Forms.Panel, ISupportInitialize
 	{
 		private TextBox m_textBox = new TextBox();
 		private AxHost.State m_ocxState = null;
