@@ -105,7 +105,7 @@ namespace SQLDBCompare
 			this.MinimizeBox = false;
 			this.Name = "AddLicenseDlg";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Add License";
 			this.ResumeLayout(false);
 

@@ -153,7 +153,7 @@ namespace SQLDBCompare
 			this.MinimizeBox = false;
 			this.Name = "LoggConfigDlg";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Synchronize Logging";
 			this.ResumeLayout(false);
 
