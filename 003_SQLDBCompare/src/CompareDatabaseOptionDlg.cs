@@ -3271,6 +3271,9 @@ namespace SQLDBCompare
             try
             {
                 string[] valueNames = key.GetValueNames();
+                // Mono's registry lists values in no set order; File_0, File_1… sort back into
+                // the order SaveMRUs wrote.
+                Array.Sort(valueNames);
                 foreach(string strKey in valueNames)
                 {
                     string strFile = key.GetValue(strKey).ToString();
