@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using System.Xml.Serialization;
 using BestCommonObj;
 using Microsoft.Win32;
@@ -114,8 +113,9 @@ namespace SQLDBCompare.Tests
 				Gui.Call(dlg, "menuItemSaveAs_Click", null, EventArgs.Empty);
 				dlg.Close();
 			}, form => MainWindow.Continue(form) || AnswerFile(form, strFile));
-			SQLDBCmpCfg config = (SQLDBCmpCfg)new XmlSerializer(typeof(SQLDBCmpCfg)).Deserialize(XmlReader.Create(strFile));
-			Assert.DoesNotContain(SampleServer.Password, File.ReadAllText(strFile));
+			string strXml = File.ReadAllText(strFile);
+			SQLDBCmpCfg config = (SQLDBCmpCfg)new XmlSerializer(typeof(SQLDBCmpCfg)).Deserialize(new StringReader(strXml));
+			Assert.DoesNotContain(SampleServer.Password, strXml);
 			foreach (SQLServerConfig server in new SQLServerConfig[] { config.m_Server1, config.m_Server2 })
 			{
 				Assert.Equal(m_server.Server + " sa " + SampleServer.Password,
