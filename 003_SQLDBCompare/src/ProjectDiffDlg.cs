@@ -459,7 +459,9 @@ namespace SQLDBCompare
 				viewCodeDlg.ViewString(GetNodeTypeString(cmpObj.nObjectType) + " " + GetObjectName(obj, cmpObj.nObjectType) + " (on " + strLabel + ")",
 					GetObjectScript(obj, cmpObj.nObjectType, cmpObj.obj1 != null ? "_1" : "_2"));
 				viewCodeDlg.ColorSyntaxContent(true);
-				viewCodeDlg.ShowDialog(this);
+				// Not modal: its Close button disposes it, which under Mono leaves the window that
+				// showed it modally disabled.
+				viewCodeDlg.Show(this);
 				return;
 			}
 

@@ -122,8 +122,8 @@ namespace SQLDBCompare
             pWindow.Text = "Copy " + m_strSQLObjName + " ...";
 
             // The copy runs on a pool thread while ShowDialog blocks here; the window is passed as
-            // the state object and used as the progress callback, so its dialog ends when the sink
-            // calls End.
+            // the state object and used as the progress callback, so its dialog ends when the sink,
+            // or a copy that failed before any package event, calls End.
             ThreadPool.QueueUserWorkItem(new WaitCallback(CopySQLObjThread), pWindow);
             pWindow.ShowDialog();            
             // Read after the dialog closes; by then the worker or the sink has set the static
@@ -312,6 +312,10 @@ namespace SQLDBCompare
             // null and Begin throws.
             callback = status as BestCommonObj.IProgressCallback;
             callback.Begin(0, 100);
+            // Mono's modal loop disables every window already open, also those of other threads,
+            // so a message of this thread waits until the progress window is up.
+            while (!((Form)status).Visible)
+                Thread.Sleep(10);
 
             // The result overwrites whatever the sink set during Execute. On success this is true;
             // on an exception it is false.
@@ -460,6 +464,15 @@ namespace SQLDBCompare
                     // Wakes whatever waits on the confirm dialog's event so it does not block
                     // after a failed copy.
                     SyncGroupConfirmDlg.m_AutoResetEvent.Set();
+                    // When no package event has ended the copy (the package could not even be
+                    // created), the parent is told of the failure and the progress window ended
+                    // here, as OnError does.
+                    if (callback != null)
+                    {
+                        OnSyncProcessFinished(false, err.Message);
+                        callback.End();
+                        callback = null;
+                    }
                 }
             }//err
 
