@@ -119,7 +119,9 @@ namespace BestCommonObj
 					return;
 				}
 			}
-			this.BeginInvoke(call);
+			// A window the user has already closed takes no more calls.
+			if (this.IsHandleCreated)
+				this.BeginInvoke(call);
 		}
 
 		#region IProgressCallback
