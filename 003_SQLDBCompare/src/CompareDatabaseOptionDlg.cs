@@ -2970,6 +2970,7 @@ namespace SQLDBCompare
                 m_dataSet2 = null;
             }
         }
+
         private String pathMRU = "Software\\ElteBex\\SQLDBCompare\\Recently Used Files";
 
         /// <summary>
