@@ -284,14 +284,14 @@ namespace SQLDBCompare
 				{
 					CompareObjects cmpObj = (CompareObjects)objPairs.GetByIndex(i);
 					cmpObj.nObjectType = nObjectType;
-					callback.SetText("Comparing " + GetNodeTypeString(nObjectType) + " " + objPairs.GetKey(i) + " ...");
+					callback.SetText("Comparing " + m_parentDlg.GetNodeTypeString(nObjectType) + " " + objPairs.GetKey(i) + " ...");
 					AddCompareResult(cmpObj);
 					callback.StepTo((i + 1) * 100 / objPairs.Count);
 				}
 			}
 			catch (System.Exception ex)
 			{
-				MessageBox.Show("Exception caught in comparing " + GetNodeTypeString(nObjectType) + "s. Reason=" + ex.Message, "Error");
+				MessageBox.Show("Exception caught in comparing " + m_parentDlg.GetNodeTypeString(nObjectType) + "s. Reason=" + ex.Message, "Error");
 			}
 			finally
 			{
@@ -337,7 +337,7 @@ namespace SQLDBCompare
 		/// </summary>
 		private void AddCompareResult(CompareObjects cmpObj)
 		{
-			ListViewItem item = new ListViewItem(GetNodeTypeString(cmpObj.nObjectType));
+			ListViewItem item = new ListViewItem(m_parentDlg.GetNodeTypeString(cmpObj.nObjectType));
 			item.UseItemStyleForSubItems = false;
 			item.Tag = cmpObj;
 			ListViewItem.ListViewSubItem obj1SubItem = item.SubItems.Add(GetObjectName(cmpObj.obj1, cmpObj.nObjectType));
@@ -456,7 +456,7 @@ namespace SQLDBCompare
 				object obj = cmpObj.obj1 != null ? cmpObj.obj1 : cmpObj.obj2;
 				string strLabel = cmpObj.obj1 != null ? m_strLabel1 : m_strLabel2;
 				ViewCodeDlg viewCodeDlg = new ViewCodeDlg();
-				viewCodeDlg.ViewString(GetNodeTypeString(cmpObj.nObjectType) + " " + GetObjectName(obj, cmpObj.nObjectType) + " (on " + strLabel + ")",
+				viewCodeDlg.ViewString(m_parentDlg.GetNodeTypeString(cmpObj.nObjectType) + " " + GetObjectName(obj, cmpObj.nObjectType) + " (on " + strLabel + ")",
 					GetObjectScript(obj, cmpObj.nObjectType, cmpObj.obj1 != null ? "_1" : "_2"));
 				viewCodeDlg.ColorSyntaxContent(true);
 				// Not modal: its Close button disposes it, which under Mono leaves the window that
@@ -506,19 +506,6 @@ namespace SQLDBCompare
 			SyncGroupConfirmDlg syncDlg = new SyncGroupConfirmDlg(this, listViewDiff.SelectedItems, m_strLabel1, m_strLabel2);
 			syncDlg.ShowDialog(this);
 			DisplayStringOnStatusBar();
-		}
-
-		private string GetNodeTypeString(int nNodeType)
-		{
-			if (nNodeType == 12)
-				return "Table";
-			if (nNodeType == 14)
-				return "View";
-			if (nNodeType == 16)
-				return "Stored Procedure";
-			if (nNodeType == 18)
-				return "User Defined Function";
-			return "";
 		}
 
 		private static string GetObjectName(object obj, int nObjectType)
