@@ -367,7 +367,7 @@ namespace SQLDBCompare.Tests
 		}
 
 		[Fact]
-		public void CompareNeedsTwoObjectsOfOneTypeAndStopAtTheLicenceDialogGivesUpQuietly()
+		public void CompareNeedsTwoObjectsOfOneTypeAndCloseAtTheLicenceDialogGivesUpQuietly()
 		{
 			int nLicence = 0;
 			List<string> seen = Gui.Run(delegate
@@ -379,7 +379,7 @@ namespace SQLDBCompare.Tests
 				MainWindow.Select(dlg, 2, "Views");
 				dlg.btnCompare_Click(null, EventArgs.Empty);
 				dlg.Close();
-			}, form => form is LicenseInfoDlg && nLicence++ > 0 ? Gui.Click(form, "Stop") : MainWindow.Continue(form));
+			}, form => form is LicenseInfoDlg && nLicence++ > 0 ? Gui.Click(form, "Close") : MainWindow.Continue(form));
 			Assert.Equal(new List<string> { "SQLDBCompare License", "Warning: No comparing objects are selected!",
 				"Warning: The two selected comparing objects are of different types!", "SQLDBCompare License" }, seen);
 		}

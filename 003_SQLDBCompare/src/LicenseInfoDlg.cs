@@ -6,9 +6,10 @@ using System.Windows.Forms;
 namespace SQLDBCompare
 {
 	/// <summary>
-	/// Tells the user the state of the license. Stop returns DialogResult.Yes, which makes the
-	/// caller give up what it was doing; Continue (or closing the window) returns No, with which
-	/// a trial goes on and an invalid license gets the caller's warning.
+	/// Tells the user the state of the license. Close returns DialogResult.Yes, with which a
+	/// compare gives up quietly; Continue (or closing the window) returns No, with which a trial
+	/// compare goes on and an invalid license gets the caller's warning. At start both open the
+	/// program.
 	/// </summary>
 	public class LicenseInfoDlg : System.Windows.Forms.Form
 	{
@@ -101,22 +102,22 @@ namespace SQLDBCompare
 			// 
 			this.labelHint.Location = new System.Drawing.Point(16, 96);
 			this.labelHint.Name = "labelHint";
-			this.labelHint.Size = new System.Drawing.Size(368, 32);
+			this.labelHint.Size = new System.Drawing.Size(368, 56);
 			this.labelHint.TabIndex = 2;
-			this.labelHint.Text = "A license key can be entered through View > License. Do you want to stop here?";
+			this.labelHint.Text = "A license key can be entered through View > License. At start, either button opens the program. Before a compare, Close cancels it; Continue compares on a trial license, or else says why you can't continue.";
 			// 
 			// btnStop
 			// 
 			this.btnStop.DialogResult = System.Windows.Forms.DialogResult.Yes;
-			this.btnStop.Location = new System.Drawing.Point(112, 144);
+			this.btnStop.Location = new System.Drawing.Point(112, 168);
 			this.btnStop.Name = "btnStop";
 			this.btnStop.TabIndex = 3;
-			this.btnStop.Text = "Stop";
+			this.btnStop.Text = "Close";
 			// 
 			// btnContinue
 			// 
 			this.btnContinue.DialogResult = System.Windows.Forms.DialogResult.No;
-			this.btnContinue.Location = new System.Drawing.Point(208, 144);
+			this.btnContinue.Location = new System.Drawing.Point(208, 168);
 			this.btnContinue.Name = "btnContinue";
 			this.btnContinue.TabIndex = 4;
 			this.btnContinue.Text = "Continue";
@@ -126,7 +127,7 @@ namespace SQLDBCompare
 			this.AcceptButton = this.btnContinue;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.btnContinue;
-			this.ClientSize = new System.Drawing.Size(400, 181);
+			this.ClientSize = new System.Drawing.Size(400, 205);
 			this.Controls.Add(this.btnContinue);
 			this.Controls.Add(this.btnStop);
 			this.Controls.Add(this.labelHint);

@@ -62,7 +62,7 @@ namespace SQLDBCompare
 			this.labelProduct.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
 			this.labelProduct.Location = new System.Drawing.Point(16, 16);
 			this.labelProduct.Name = "labelProduct";
-			this.labelProduct.Size = new System.Drawing.Size(328, 24);
+			this.labelProduct.Size = new System.Drawing.Size(428, 24);
 			this.labelProduct.TabIndex = 0;
 			this.labelProduct.Text = "SQLDBCompare";
 			// 
@@ -70,21 +70,21 @@ namespace SQLDBCompare
 			// 
 			this.labelVersion.Location = new System.Drawing.Point(16, 48);
 			this.labelVersion.Name = "labelVersion";
-			this.labelVersion.Size = new System.Drawing.Size(328, 16);
+			this.labelVersion.Size = new System.Drawing.Size(428, 16);
 			this.labelVersion.TabIndex = 1;
 			// 
 			// labelCopyright
 			// 
 			this.labelCopyright.Location = new System.Drawing.Point(16, 72);
 			this.labelCopyright.Name = "labelCopyright";
-			this.labelCopyright.Size = new System.Drawing.Size(328, 48);
+			this.labelCopyright.Size = new System.Drawing.Size(428, 64);
 			this.labelCopyright.TabIndex = 2;
 			this.labelCopyright.Text = "Copyright (c) 2003-2005 Best AlriRen, Inc.  All rights Reserved!\r\nFor more information, please visit: http://www.eltebex.example";
 			// 
 			// btnOK
 			// 
 			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.btnOK.Location = new System.Drawing.Point(144, 128);
+			this.btnOK.Location = new System.Drawing.Point(192, 144);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.TabIndex = 3;
 			this.btnOK.Text = "OK";
@@ -94,7 +94,7 @@ namespace SQLDBCompare
 			this.AcceptButton = this.btnOK;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.btnOK;
-			this.ClientSize = new System.Drawing.Size(360, 165);
+			this.ClientSize = new System.Drawing.Size(460, 181);
 			this.Controls.Add(this.btnOK);
 			this.Controls.Add(this.labelCopyright);
 			this.Controls.Add(this.labelVersion);
