@@ -16,7 +16,7 @@ namespace SQLDBCompare
 		private System.Windows.Forms.Label labelStatus;
 		private System.Windows.Forms.Label labelInfo;
 		private System.Windows.Forms.Label labelHint;
-		private System.Windows.Forms.Button btnStop;
+		private System.Windows.Forms.Button btnClose;
 		private System.Windows.Forms.Button btnContinue;
 
 		private System.ComponentModel.Container components = null;
@@ -79,7 +79,7 @@ namespace SQLDBCompare
 			this.labelStatus = new System.Windows.Forms.Label();
 			this.labelInfo = new System.Windows.Forms.Label();
 			this.labelHint = new System.Windows.Forms.Label();
-			this.btnStop = new System.Windows.Forms.Button();
+			this.btnClose = new System.Windows.Forms.Button();
 			this.btnContinue = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
@@ -106,13 +106,13 @@ namespace SQLDBCompare
 			this.labelHint.TabIndex = 2;
 			this.labelHint.Text = "A license key can be entered through View > License. At start, either button opens the program. Before a compare, Close cancels it; Continue compares on a trial license, or else says why you can't continue.";
 			// 
-			// btnStop
+			// btnClose
 			// 
-			this.btnStop.DialogResult = System.Windows.Forms.DialogResult.Yes;
-			this.btnStop.Location = new System.Drawing.Point(112, 168);
-			this.btnStop.Name = "btnStop";
-			this.btnStop.TabIndex = 3;
-			this.btnStop.Text = "Close";
+			this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Yes;
+			this.btnClose.Location = new System.Drawing.Point(112, 168);
+			this.btnClose.Name = "btnClose";
+			this.btnClose.TabIndex = 3;
+			this.btnClose.Text = "Close";
 			// 
 			// btnContinue
 			// 
@@ -129,7 +129,7 @@ namespace SQLDBCompare
 			this.CancelButton = this.btnContinue;
 			this.ClientSize = new System.Drawing.Size(400, 205);
 			this.Controls.Add(this.btnContinue);
-			this.Controls.Add(this.btnStop);
+			this.Controls.Add(this.btnClose);
 			this.Controls.Add(this.labelHint);
 			this.Controls.Add(this.labelInfo);
 			this.Controls.Add(this.labelStatus);
