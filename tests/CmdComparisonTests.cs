@@ -176,6 +176,30 @@ namespace SQLDBCompare.Tests
 		}
 
 		/// <summary>
+		/// A failure once the progress dots have started, a stored password that was never
+		/// encrypted or a report that cannot be written, is reported and the dots stop.
+		/// </summary>
+		[Theory]
+		[InlineData("secret", "report.html")]
+		[InlineData(null, "no-such-folder/report.html")]
+		public void FailureIsReportedAndTheProgressDotsStop(string strPassword1, string strReport)
+		{
+			SQLDBCmpCfg cfg = Config();
+			cfg.m_Server1.strPassword = strPassword1 ?? cfg.m_Server1.strPassword;
+			cfg.bShowDetail = true;
+			cfg.strOutputFile = Path.Combine(m_server.Folder, strReport);
+			string output = QueryDatabases(cfg);
+			Assert.Contains("Exception caught in QueryDatabases. Reason=", output);
+			Assert.DoesNotContain("Total Difference", output);
+			TextWriter console = Console.Out;
+			StringWriter after = new StringWriter();
+			Console.SetOut(after);
+			System.Threading.Thread.Sleep(1500);
+			Console.SetOut(console);
+			Assert.Equal("", after.ToString());
+		}
+
+		/// <summary>
 		/// DetailReport pairs the two row lists in order; these cases take the branches the
 		/// comparison above does not: rows skipped in the second list, rows left in the first.
 		/// </summary>

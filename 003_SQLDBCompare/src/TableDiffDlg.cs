@@ -162,7 +162,16 @@ namespace SQLDBCompare
 				Directory.CreateDirectory(CompareDatabaseOptionDlg.strLocalTempWorkingFolder);
 			}
 			DetailReport detailReport = new DetailReport(m_strReportFile, m_bShowDiffOnly, "Data Comparing Result");
-			CompareResults cmpResults = detailReport.ExportReport(strLabel1, strLabel2);
+			CompareResults cmpResults;
+			try
+			{
+				cmpResults = detailReport.ExportReport(strLabel1, strLabel2);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("The comparing result cannot be written to " + m_strReportFile + ". Reason=" + ex.Message, "Error");
+				return false;
+			}
 
 			statusBarDiff.Text = "Total Difference: Added=" + cmpResults.nAdded.ToString() + "  Changed="
 				+ cmpResults.nChanged.ToString() + "  Removed=" + cmpResults.nRemoved.ToString()

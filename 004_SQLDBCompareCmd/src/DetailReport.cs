@@ -121,19 +121,21 @@ namespace SQLDBCompareCmd
 
 
 		/// <summary>
-		/// Writes header, body and footer to the output file, replacing any existing file. On an
-		/// exception the counts gathered so far are lost and zero counts are returned.
+		/// Writes header, body and footer to the output file, replacing any existing file. An
+		/// exception is passed on to the caller once the file is closed.
 		/// </summary>
 		public CompareResults ExportReport( string strLabel1, string strLabel2 )
 		{
 			CompareResults cmpResults = new CompareResults();
+			FileStream retFS = null;
+			StreamWriter	outWriter = null;
 			try
 			{
 				string szHtml = "";
 
 				// FileShare.None keeps the file locked until the writer and stream are closed.
-				FileStream retFS = new FileStream(m_strOutFile, System.IO.FileMode.Create, FileAccess.Write, FileShare.None);
-				StreamWriter	outWriter = new StreamWriter( retFS, System.Text.Encoding.UTF8);
+				retFS = new FileStream(m_strOutFile, System.IO.FileMode.Create, FileAccess.Write, FileShare.None);
+				outWriter = new StreamWriter( retFS, System.Text.Encoding.UTF8);
 				szHtml = AddReportHeader(strLabel1, strLabel2);
 				outWriter.Write(szHtml);
 				cmpResults = CreateDetailReportContent(outWriter, m_bShowDiffOnly);
@@ -146,6 +148,11 @@ namespace SQLDBCompareCmd
 			catch (Exception ex )
 			{
 				string strError = "Exception reason=" + ex.Message;
+				if( outWriter != null )
+					outWriter.Close();
+				if( retFS != null )
+					retFS.Close();
+				throw;
 			}
 
 			return cmpResults;

@@ -50,13 +50,14 @@ namespace SQLDBCompareCmd
 			{
 				try
 				{
-					System.IO.Stream stream = File.Open(strConfigFile, FileMode.Open);
-					XmlSerializer serializer = new XmlSerializer(typeof(SQLDBCmpCfg));
+					using (System.IO.Stream stream = File.Open(strConfigFile, FileMode.Open))
+					{
+						XmlSerializer serializer = new XmlSerializer(typeof(SQLDBCmpCfg));
 
-					// The configuration must be loaded before the licence check and the queries
-					// because both read it.
-					m_sqlDBCmpCfg = (SQLDBCmpCfg) serializer.Deserialize(stream);
-					stream.Close();
+						// The configuration must be loaded before the licence check and the queries
+						// because both read it.
+						m_sqlDBCmpCfg = (SQLDBCmpCfg) serializer.Deserialize(stream);
+					}
 
 					// An invalid licence ends the run quietly; IsValidLicense has already printed
 					// the reason.
@@ -117,12 +118,12 @@ namespace SQLDBCompareCmd
 		{
 			StopWatchTimer myTimer = new StopWatchTimer();
 			VerboseOutput("\nStart querying databases using defined SQL statements.");
+			Thread m_thread = null;
 			try
 			{
 				// Background thread prints a dot every second as progress while the queries run;
-				// it is aborted once they return.
-				Thread m_thread = new Thread(new ThreadStart(ThreadProc));
-				// Not aborted when an exception comes first, so it must not keep the program alive.
+				// it is aborted once they return, or in the catch below when an exception comes first.
+				m_thread = new Thread(new ThreadStart(ThreadProc));
 				m_thread.IsBackground = true;
 				m_thread.Start();
 
@@ -175,6 +176,8 @@ namespace SQLDBCompareCmd
 			}
 			catch(Exception ex)
 			{
+				if( m_thread != null )
+					m_thread.Abort();
 				Console.WriteLine("\nException caught in QueryDatabases. Reason=" + ex.Message);
 			}
 
@@ -207,18 +210,25 @@ namespace SQLDBCompareCmd
 				bShowDiffOnly = true;
 			}
 			DetailReport detailReport = new DetailReport( strOutFile, bShowDiffOnly, "Data Comparing Result" );
-			CompareResults cmpResults = detailReport.ExportReport( strLabel1, strLabel2 );
-
-			if( !m_sqlDBCmpCfg.bShowDetail)
+			CompareResults cmpResults;
+			try
 			{
-				//
-				// In this situation, the user want to get a summary of the differences, but does not want to
-				// save the output file
-				//
-				File.Delete(strOutFile);
-			}
+				cmpResults = detailReport.ExportReport( strLabel1, strLabel2 );
 
-			m_thread.Abort();
+				if( !m_sqlDBCmpCfg.bShowDetail)
+				{
+					//
+					// In this situation, the user want to get a summary of the differences, but does not want to
+					// save the output file
+					//
+					File.Delete(strOutFile);
+				}
+			}
+			finally
+			{
+				// Also when the report fails, whose exception the caller reports.
+				m_thread.Abort();
+			}
 
 			string strResult = "Total Difference: Added=" + cmpResults.nAdded.ToString() + "  Changed="
 				+ cmpResults.nChanged.ToString() + "  Removed=" +cmpResults.nRemoved.ToString() + "\n";
