@@ -127,6 +127,7 @@ namespace BestCommonObj
 		{
 			Rectangle r = sbdevent.Bounds;
 			Brush fontBrush = new SolidBrush(Color.Black);
+			Font font = new Font("Microsoft Sans Serif", 8.25f);
 
 			// Panels are matched by reference to the three fields. Each panel gets its own fill
 			// colour and label, so a new panel needs its own branch here.
@@ -135,8 +136,8 @@ namespace BestCommonObj
 				Color color = Color.FromArgb(255, 187, 187);
 				Brush brush = new SolidBrush(color);
 
-				sbdevent.Graphics.FillRegion(brush, new Region(r));
-				sbdevent.Graphics.DrawString(" Deleted Lines ", new Font("Microsoft Sans Serif", 8.25f), fontBrush, r );
+				sbdevent.Graphics.FillRectangle(brush, r);
+				sbdevent.Graphics.DrawString(" Deleted Lines ", font, fontBrush, r );
 				brush.Dispose();
 			}
 			if (sbdevent.Panel.Equals(changedLine))
@@ -144,8 +145,8 @@ namespace BestCommonObj
 				Color color = Color.FromArgb(255, 255, 187);
 				Brush brush = new SolidBrush(color);
 
-				sbdevent.Graphics.FillRegion(brush, new Region(r));
-				sbdevent.Graphics.DrawString(" Changed Lines ", new Font("Microsoft Sans Serif", 8.25f), fontBrush, r );
+				sbdevent.Graphics.FillRectangle(brush, r);
+				sbdevent.Graphics.DrawString(" Changed Lines ", font, fontBrush, r );
 				brush.Dispose();
 			}
 
@@ -154,13 +155,14 @@ namespace BestCommonObj
 				Color color = Color.FromArgb(187, 255, 187);
 				Brush brush = new SolidBrush(color);
 
-				sbdevent.Graphics.FillRegion(brush, new Region(r));
-				sbdevent.Graphics.DrawString(" Added Lines ", new Font("Microsoft Sans Serif", 8.25f), fontBrush, r );
+				sbdevent.Graphics.FillRectangle(brush, r);
+				sbdevent.Graphics.DrawString(" Added Lines ", font, fontBrush, r );
 				brush.Dispose();
 			}
-			// The text brush is shared by all three branches, so it is released only after every
-			// check.
+			// The text brush and font are shared by all three branches, so they are released only
+			// after every check.
 			fontBrush.Dispose();
+			font.Dispose();
 		}
 	}
 

@@ -895,7 +895,7 @@ namespace SyntaxColoredEditor
                     if (this.syntaxEditor1.Document.Lines[this.syntaxEditor1.Document.CurrentView.Selection.EndPosition.Line].Indicators.Contains(BookmarkIndicator.DefaultName))
                         this.syntaxEditor1.Document.Lines[this.syntaxEditor1.Document.CurrentView.Selection.EndPosition.Line].Indicators.Clear(BookmarkIndicator.DefaultName);
                     else
-                        this.syntaxEditor1.Document.Indicators.Add(new BookmarkIndicator(), this.syntaxEditor1.Document.CurrentView.Selection.FirstPosition.Line);
+                        this.syntaxEditor1.Document.Indicators.Add(new BookmarkIndicator(), this.syntaxEditor1.Document.CurrentView.Selection.EndPosition.Line);
                     break;
                 }
                 case AppAction.EditUncommentSelection:
@@ -990,6 +990,7 @@ namespace SyntaxColoredEditor
                     // Display the Highlighting Style Designer form
                     StyleEditorForm styleEditorForm = new StyleEditorForm(this.syntaxEditor1);
                     styleEditorForm.ShowDialog(this);
+                    styleEditorForm.Dispose();
                     break;
                 }
                 case AppAction.WindowNoSplits:
