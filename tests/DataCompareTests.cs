@@ -219,16 +219,16 @@ namespace SQLDBCompare.Tests
 				dlg.Close();
 			}, MainWindow.Continue);
 			Assert.Equal(new List<string> {
-				"SELECT [CategoryID],\n       [CategoryName],\n       [Description]\nFROM Categories\nORDER BY [CategoryID]",
-				"SELECT [CategoryName],\n       [CategoryID]\nFROM Categories\nORDER BY [CategoryID]",
+				"SELECT [CategoryID],\n       [CategoryName],\n       [Description]\nFROM Categories\nORDER BY [CategoryID] ASC",
+				"SELECT [CategoryName],\n       [CategoryID]\nFROM Categories\nORDER BY [CategoryID] ASC",
 				"2",
 				"SELECT [CategoryName],\n       [CategoryID]\nFROM Categories\nORDER BY [CategoryID], [CategoryName]",
 				"SELECT [CategoryName],\n       [CategoryID]\nFROM Categories\nORDER BY [CategoryName], [CategoryID]" }, scripts);
 		}
 
 		/// <summary>
-		/// The two-table selector builds each side's script from its own table and checks it on
-		/// its own database.
+		/// The two-table selector builds each side's script from its own table, in the order of its
+		/// index, and checks it on its own database.
 		/// </summary>
 		[Fact]
 		public void SelectorBuildsAndChecksEachSideOnItsOwnTable()
@@ -246,8 +246,8 @@ namespace SQLDBCompare.Tests
 				selector.Close();
 				dlg.Close();
 			}, MainWindow.Continue);
-			Assert.Equal("SELECT [ProductID],\n       [ProductName],\n       [CategoryID],\n       [UnitPrice],\n       [Discontinued]\nFROM Products\nORDER BY [UnitPrice]", strSQL1);
-			Assert.Equal("SELECT [CustomerID],\n       [CompanyName],\n       [ContactName],\n       [Phone],\n       [Email]\nFROM Customers\nORDER BY [CustomerID]", strSQL2);
+			Assert.Equal("SELECT [ProductID],\n       [ProductName],\n       [CategoryID],\n       [UnitPrice],\n       [Discontinued]\nFROM Products\nORDER BY [UnitPrice] DESC", strSQL1);
+			Assert.Equal("SELECT [CustomerID],\n       [CompanyName],\n       [ContactName],\n       [Phone],\n       [Email]\nFROM Customers\nORDER BY [CustomerID] ASC", strSQL2);
 			Assert.False(bOn1);
 			Assert.True(bOn2);
 			Assert.Equal("Syntax check Succeed!", strMsg);

@@ -645,6 +645,7 @@ namespace SQLDBCompare
 			{
 				dlg2.ShowDialog();
 			}
+			dlg2.Dispose();
 			
 			btnCompare.Enabled = true;
 
@@ -796,7 +797,8 @@ namespace SQLDBCompare
 				{
 					ListViewItem item = listViewOrder.Items[i];
 
-					m_strSortOrder += "["+item.Text+"], ";
+					// The second column holds the index's ASC or DESC.
+					m_strSortOrder += "["+item.Text+"] " +item.SubItems[1].Text +", ";
 					iSortOrderCount++;
 				}
 	

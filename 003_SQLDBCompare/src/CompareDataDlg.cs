@@ -606,10 +606,9 @@ namespace SQLDBCompare
                     return;
                 }
 
-                string strServerCombined = m_strServer1;
-                // The arguments are passed as they stand. The diff dialog is shown only when
-                // ProcessDataSetsComparison returns true.
-                TableDiffDlg diffResultDlg = new TableDiffDlg(strServerCombined, m_strServer1, m_strServer1, checkBoxShowDiffOnly.Checked);
+                string strServerCombined = m_strServer1 + " and " + m_strServer2;
+                // The diff dialog is shown only when ProcessDataSetsComparison returns true.
+                TableDiffDlg diffResultDlg = new TableDiffDlg(strServerCombined, m_strServer1, m_strServer2, checkBoxShowDiffOnly.Checked);
                 // process data set comparison for server1 and server2
                 if (diffResultDlg.ProcessDataSetsComparison(m_strServer1, nRecNum1, m_strServer2, nRecNum2))
                 {
@@ -618,10 +617,11 @@ namespace SQLDBCompare
 
             }catch(Exception ex){
                 MessageBox.Show("Exception caught in btnCompare_Click. Reason=" + ex.Message);
+                CompareDatabaseOptionDlg.DisposeDataSets();
+                btnCompare.Enabled = true;
                 return;
             }
-            // The catch block returns before this point, so only the normal path reaches these two
-            // lines.
+            // The catch block releases the data sets and re-enables Compare itself before it returns.
             btnCompare.Enabled = true;
             // disable old dataset
             CompareDatabaseOptionDlg.DisposeDataSets();

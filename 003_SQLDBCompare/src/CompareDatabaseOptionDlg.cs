@@ -717,6 +717,8 @@ namespace SQLDBCompare
             {
                 // A new server object each time, so this connection is separate from the list-only
                 // connection that LoadDatabaseNameComboBox2 closes.
+                // The previous tree's connection is closed once the new tree replaces it below.
+                sqldmoTypeLib.SQLServer2Class sqlOldServer2 = m_sqlServer2;
                 m_sqlServer2 = new sqldmoTypeLib.SQLServer2Class();
                 if(checkBoxUseWindowAuthentication2.Checked)
                 {
@@ -739,6 +741,10 @@ namespace SQLDBCompare
                 sqldmoTypeLib.Databases sqlDatabases = m_sqlServer2.Databases;
                 m_SQLDatabase2 = null;
                 m_SQLDatabase2 = (sqldmoTypeLib.Database2)sqlDatabases.Item(strDatabaseName, "");
+                if (sqlOldServer2.VerifyConnection(sqldmoTypeLib.SQLDMO_VERIFYCONN_TYPE.SQLDMOConn_CurrentState))
+                {
+                    sqlOldServer2.DisConnect();
+                }
 
                 LoadSQLDatabase(treeViewDatabase2, m_SQLDatabase2);
             }
@@ -768,6 +774,8 @@ namespace SQLDBCompare
             string strDatabaseName = comboBoxDatabaseName1.Text;
             try
             {
+                // The previous tree's connection is closed once the new tree replaces it below.
+                sqldmoTypeLib.SQLServer2Class sqlOldServer1 = m_sqlServer1;
                 m_sqlServer1 = new sqldmoTypeLib.SQLServer2Class();
                 if(checkBoxUseWindowAuthentication1.Checked)
                 {
@@ -790,6 +798,10 @@ namespace SQLDBCompare
                 sqldmoTypeLib.Databases sqlDatabases = m_sqlServer1.Databases;
                 m_SQLDatabase1 = null;
                 m_SQLDatabase1 = (sqldmoTypeLib.Database2)sqlDatabases.Item(strDatabaseName, "");
+                if (sqlOldServer1.VerifyConnection(sqldmoTypeLib.SQLDMO_VERIFYCONN_TYPE.SQLDMOConn_CurrentState))
+                {
+                    sqlOldServer1.DisConnect();
+                }
 
                 LoadSQLDatabase(treeViewDatabase1, m_SQLDatabase1);
             }
@@ -933,13 +945,17 @@ namespace SQLDBCompare
 
         /// <summary>
         /// Fills the database list for side 1. It returns false when the username is empty or the
-        /// connection fails; bPopMsg decides whether a message is shown. The object is disconnected
-        /// before and after, so it is idle afterwards. m_bServer1Changed is cleared only on
+        /// connection fails; bPopMsg decides whether a message is shown. The list is read on an object
+        /// of its own, disconnected afterwards; the tree's connection stays open. m_bServer1Changed is cleared only on
         /// success, so the next drop-down tries again.
         /// </summary>
         private bool LoadDatabaseNameComboBox1(bool bPopMsg)
         {
             bool bRet = true;
+            // The tree keeps the connection its objects were read on; the list is read on an
+            // object of its own, which the finally block closes before the tree's is put back.
+            sqldmoTypeLib.SQLServer2Class sqlTreeServer1 = m_sqlServer1;
+            m_sqlServer1 = new sqldmoTypeLib.SQLServer2Class();
             try
             {
                 // An earlier connection on this object is closed first, so Connect always starts
@@ -1005,6 +1021,7 @@ namespace SQLDBCompare
                 {
                     m_sqlServer1.DisConnect();
                 }
+                m_sqlServer1 = sqlTreeServer1;
             }
             return bRet;
         }//end of LoadDatabaseNameComboBox1
@@ -1012,6 +1029,10 @@ namespace SQLDBCompare
         private bool LoadDatabaseNameComboBox2(bool bPopMsg)
         {
             bool bRet = true;
+            // The tree keeps the connection its objects were read on; the list is read on an
+            // object of its own, which the finally block closes before the tree's is put back.
+            sqldmoTypeLib.SQLServer2Class sqlTreeServer2 = m_sqlServer2;
+            m_sqlServer2 = new sqldmoTypeLib.SQLServer2Class();
             try
             {
                 if (m_sqlServer2.VerifyConnection(sqldmoTypeLib.SQLDMO_VERIFYCONN_TYPE.SQLDMOConn_CurrentState))
@@ -1071,6 +1092,7 @@ namespace SQLDBCompare
                 {
                     m_sqlServer2.DisConnect();
                 }
+                m_sqlServer2 = sqlTreeServer2;
             }
             return bRet;
         }
@@ -1242,6 +1264,7 @@ namespace SQLDBCompare
             catch (System.Exception ex)
             {
                 ex.ToString();
+                treeViewLocal.EndUpdate();
             }
             Cursor.Current = Cursors.Default;
         }
@@ -2989,12 +3012,12 @@ namespace SQLDBCompare
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                if (openFileDialog1.OpenFile() != null)
+                System.IO.Stream s = openFileDialog1.OpenFile();
+                if (s != null)
                 {
                    
                     try
                     {
-                        System.IO.Stream s = openFileDialog1.OpenFile();
                         XmlSerializer ser = new XmlSerializer(typeof(SQLDBCmpCfg));
                         XmlReaderSettings readerSettings = new XmlReaderSettings();
                         readerSettings.DtdProcessing = DtdProcessing.Prohibit;
@@ -3015,6 +3038,7 @@ namespace SQLDBCompare
                     }
                     catch (System.Exception ex)
                     {
+                        s.Close();
                         MessageBox.Show(this, "File " + openFileDialog1.FileName + " is not the SQLDBCompare configuration file! reason=" + ex.Message);
                     }  
                 }
@@ -3123,11 +3147,12 @@ namespace SQLDBCompare
         private void menuItemMRUFile_Click(object sender, EventArgs e)
         {
             string strFileName = "";
+            System.IO.FileStream file = null;
             try
             {
                 MenuItem senderMenu = (MenuItem) sender;
                 strFileName = senderMenu.Text;
-                System.IO.FileStream file = System.IO.File.Open(strFileName, System.IO.FileMode.Open);
+                file = System.IO.File.Open(strFileName, System.IO.FileMode.Open);
                 // read
                 XmlSerializer ser = new XmlSerializer(typeof(SQLDBCmpCfg));
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
@@ -3142,6 +3167,10 @@ namespace SQLDBCompare
             }
             catch (System.Exception ex)
             {
+                if (file != null)
+                {
+                    file.Close();
+                }
                     MessageBox.Show(this, "File " + strFileName + " is not the SQLDBCompare configuration file! reason=" + ex.Message);
                 RemoveMRUItem(strFileName);
 
@@ -3471,6 +3500,8 @@ namespace SQLDBCompare
             }
             catch (Exception)
             {
+                if (key != null)
+                    key.Close();
             }
         }//end of RemoveMRUItem
 

@@ -340,10 +340,11 @@ namespace SQLDBCompare
             string strSQLObjName, string strSQLObjOwner, bool bCoypStructOnly, int nObjType)
         {
             bool bResult = false;
+            DTS.Package2Class objPkg = null;
 
             try
             {
-                DTS.Package2Class objPkg = new DTS.Package2Class();
+                objPkg = new DTS.Package2Class();
                 DTS.Step2 objStep = (DTS.Step2)objPkg.Steps.New();
                 DTS.Task objTask = objPkg.Tasks.New("DTSTransferObjectsTask");
                 DTS.TransferObjectsTask2 objTransferTableTask = (DTS.TransferObjectsTask2)objTask.CustomTask;
@@ -446,8 +447,7 @@ namespace SQLDBCompare
                 objTransferTableTask = null;
                 objStep = null;
                 objTask = null;
-                // Release happens only on the success path; an exception skips UnInitialize and
-                // ReleaseComObject.
+                // After an exception the catch block releases the package instead.
                 objPkg.UnInitialize();
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(objPkg);
                 bResult = true;
@@ -473,6 +473,11 @@ namespace SQLDBCompare
                         callback.End();
                         callback = null;
                     }
+                }
+                if (objPkg != null)
+                {
+                    objPkg.UnInitialize();
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objPkg);
                 }
             }//err
 

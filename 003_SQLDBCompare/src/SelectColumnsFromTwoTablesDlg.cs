@@ -1055,6 +1055,7 @@ namespace SQLDBCompare
 			string strSQL1 = syntaxColoredEditor1.TextContent;
 			string strSQL2 = syntaxColoredEditor2.TextContent;
 
+			TableDiffDlg dlg = null;
 			try
 			{
 				string strTableName = this.m_table1.Name;
@@ -1065,7 +1066,7 @@ namespace SQLDBCompare
 					strTableName = "Jointed Tables";
 				}
 				
-				TableDiffDlg dlg = new TableDiffDlg(strTableName, m_table1.Name, m_table2.Name);
+				dlg = new TableDiffDlg(strTableName, m_table1.Name, m_table2.Name);
 				// The comparison dialog is shown only when SendQueryStrings returns true.
 				if(dlg.SendQueryStrings(m_table1.Name, m_strServer1, strSQL1, m_table2.Name, m_strServer2, strSQL2))
 				{
@@ -1077,6 +1078,8 @@ namespace SQLDBCompare
 			catch(Exception ex)
 			{
 				MessageBox.Show("Exception caught in btnCompare_Click(). Reason=" + ex.Message);
+				if(dlg != null)
+					dlg.Dispose();
 			}
 			this.btnCompare.Enabled = true;
 		}
@@ -1177,7 +1180,8 @@ namespace SQLDBCompare
 				for(int i  = 0; i < this.listViewOrder1.Items.Count; i++)
 				{
 					ListViewItem item = this.listViewOrder1.Items[i];
-					m_strSortOrder1 = m_strSortOrder1 + "[" + item.Text + "], ";
+					// The second subitem holds the index's ASC or DESC.
+					m_strSortOrder1 = m_strSortOrder1 + "[" + item.Text + "] " + item.SubItems[1].Text + ", ";
 					iColIndex ++;
 				}
 			}
@@ -1221,7 +1225,8 @@ namespace SQLDBCompare
 				for(int i  = 0; i < this.listViewOrder2.Items.Count; i++)
 				{
 					ListViewItem item = this.listViewOrder2.Items[i];
-					m_strSortOrder2 = m_strSortOrder2 + "[" + item.Text + "], ";
+					// The second subitem holds the index's ASC or DESC.
+					m_strSortOrder2 = m_strSortOrder2 + "[" + item.Text + "] " + item.SubItems[1].Text + ", ";
 					iColIndex ++;
 				}
 			}

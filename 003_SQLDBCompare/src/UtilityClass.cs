@@ -783,19 +783,18 @@ namespace SQLDBCompare
 		}
 	
 		/// <summary>
-		/// Order matters here. The row is marked before Set releases the next waiting copy, and the
-		/// 500 ms pause runs before that release.
+		/// Order matters here. The row is marked and a failure counted before Set releases the next
+		/// waiting copy, and the 500 ms pause runs before that release.
 		/// </summary>
 		public void OnSyncThreadFinished(CompareObjects cmpObj, bool bSuccess, string strErr)
 		{
 			this.MarkSyncStatus(cmpObj, bSuccess, strErr);
-			System.Threading.Thread.Sleep(500);
-			m_AutoResetEvent.Set();
-
 			if(!bSuccess)
 			{
 				m_nErrorCount ++;
 			}
+			System.Threading.Thread.Sleep(500);
+			m_AutoResetEvent.Set();
 		}
 
 		private string GetNodeTypeString(int nNodeType)
