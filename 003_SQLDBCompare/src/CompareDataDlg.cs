@@ -617,11 +617,8 @@ namespace SQLDBCompare
 
             }catch(Exception ex){
                 MessageBox.Show("Exception caught in btnCompare_Click. Reason=" + ex.Message);
-                CompareDatabaseOptionDlg.DisposeDataSets();
-                btnCompare.Enabled = true;
-                return;
             }
-            // The catch block releases the data sets and re-enables Compare itself before it returns.
+            // Reached after the catch block too, so a failed compare can be run again.
             btnCompare.Enabled = true;
             // disable old dataset
             CompareDatabaseOptionDlg.DisposeDataSets();

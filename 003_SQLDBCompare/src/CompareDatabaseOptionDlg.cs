@@ -958,12 +958,6 @@ namespace SQLDBCompare
             m_sqlServer1 = new sqldmoTypeLib.SQLServer2Class();
             try
             {
-                // An earlier connection on this object is closed first, so Connect always starts
-                // from a disconnected object with the current credentials.
-                if (m_sqlServer1.VerifyConnection(sqldmoTypeLib.SQLDMO_VERIFYCONN_TYPE.SQLDMOConn_CurrentState))
-                {
-                    m_sqlServer1.DisConnect();
-                }
                 if(checkBoxUseWindowAuthentication1.Checked)
                 {
                     m_sqlServer1.LoginSecure = true;
@@ -1035,11 +1029,6 @@ namespace SQLDBCompare
             m_sqlServer2 = new sqldmoTypeLib.SQLServer2Class();
             try
             {
-                if (m_sqlServer2.VerifyConnection(sqldmoTypeLib.SQLDMO_VERIFYCONN_TYPE.SQLDMOConn_CurrentState))
-                {
-                    m_sqlServer2.DisConnect();
-                }
-
                 if(checkBoxUseWindowAuthentication2.Checked)
                 {
                     m_sqlServer2.LoginSecure = true;
