@@ -145,9 +145,8 @@ namespace SQLDBCompareCmd
 				outWriter.Close();
 				retFS.Close();
 			}
-			catch (Exception ex )
+			catch (Exception )
 			{
-				string strError = "Exception reason=" + ex.Message;
 				if( outWriter != null )
 					outWriter.Close();
 				if( retFS != null )

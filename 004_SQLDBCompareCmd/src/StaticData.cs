@@ -46,14 +46,14 @@ namespace SQLDBCompareCmd
 		/// Returns null on any failure rather than throwing. The connection is always closed and
 		/// disposed.
 		/// </summary>
-		public DataSet ExecuteSQLStatement(string strSQLName)
+		public DataSet ExecuteSQLStatement(string strSQL)
 		{
 			SqlConnection myConnection = new SqlConnection(strConnection);
 			DataSet myDataSet = null;
 			try
 			{
 				myDataSet = new DataSet();
-				SqlCommand myCommand = new SqlCommand( strSQLName, myConnection);
+				SqlCommand myCommand = new SqlCommand( strSQL, myConnection);
 				myCommand.CommandType = CommandType.Text;
 				SqlDataAdapter myDataAdapter = new SqlDataAdapter(myCommand);
 				if( myConnection.State == ConnectionState.Closed)
