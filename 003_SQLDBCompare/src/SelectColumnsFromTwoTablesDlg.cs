@@ -1583,40 +1583,39 @@ namespace SQLDBCompare
 			this.config1.Bounds = new Rectangle(0, 0, x, y);
 			this.config2.Bounds = new Rectangle(x + 8, 0, x , y);
 			
-			// Despite its name, this value is the width of each list view. At a group width of
-			// 392, (392 - 40 - 24 - 24) / 2 = 152. The sort list then starts at 8 + 152 + 8 + 8 +
-			// 24 = 200.
-			int iColMoveButtonWidth = (x - 40 - this.btnColMoveUp2.Width - this.btnMoveDownSortCol2.Width)/2;
+			// The width of each list view. At a group width of 392, (392 - 40 - 24 - 24) / 2 =
+			// 152. The sort list then starts at 8 + 152 + 8 + 8 + 24 = 200.
+			int iListViewWidth = (x - 40 - this.btnColMoveUp2.Width - this.btnMoveDownSortCol2.Width)/2;
 			this.labelSelCol1.Bounds = new Rectangle(8, 16, this.labelSelCol1.Width, this.labelSelCol1.Height);
 			this.labelSelCol2.Bounds = new Rectangle(8, 16, this.labelSelCol2.Width, this.labelSelCol2.Height);
-			this.listViewColumns1.Bounds = new Rectangle(8, 32, iColMoveButtonWidth, 160);
-			this.listViewColumns2.Bounds = new Rectangle(8, 32, iColMoveButtonWidth, 160);
+			this.listViewColumns1.Bounds = new Rectangle(8, 32, iListViewWidth, 160);
+			this.listViewColumns2.Bounds = new Rectangle(8, 32, iListViewWidth, 160);
 
-			this.btnColMoveUp1.Bounds = new Rectangle(8 + iColMoveButtonWidth + 8, 88, btnColMoveUp1.Width, btnColMoveUp1.Height);
-			this.btnColMoveDown1.Bounds = new Rectangle(8 + iColMoveButtonWidth + 8, 128, btnColMoveDown1.Width, btnColMoveDown1.Height);
-			this.btnColMoveUp2.Bounds = new Rectangle(8 + iColMoveButtonWidth + 8, 88, btnColMoveUp2.Width, btnColMoveUp2.Height);
-			this.btnColMoveDown2.Bounds = new Rectangle(8 + iColMoveButtonWidth + 8, 128, btnColMoveDown2.Width, btnColMoveDown2.Height);
+			this.btnColMoveUp1.Bounds = new Rectangle(8 + iListViewWidth + 8, 88, btnColMoveUp1.Width, btnColMoveUp1.Height);
+			this.btnColMoveDown1.Bounds = new Rectangle(8 + iListViewWidth + 8, 128, btnColMoveDown1.Width, btnColMoveDown1.Height);
+			this.btnColMoveUp2.Bounds = new Rectangle(8 + iListViewWidth + 8, 88, btnColMoveUp2.Width, btnColMoveUp2.Height);
+			this.btnColMoveDown2.Bounds = new Rectangle(8 + iListViewWidth + 8, 128, btnColMoveDown2.Width, btnColMoveDown2.Height);
 
-			this.listViewOrder1.Bounds = new Rectangle(8 + iColMoveButtonWidth + 8 + 8 + btnColMoveUp1.Width, listViewOrder1.Top, iColMoveButtonWidth,  this.listViewOrder1.Height);
-			this.listViewOrder2.Bounds = new Rectangle(8 + iColMoveButtonWidth + 8 + 8 + btnColMoveUp2.Width, listViewOrder2.Top, iColMoveButtonWidth,  this.listViewOrder2.Height);
+			this.listViewOrder1.Bounds = new Rectangle(8 + iListViewWidth + 8 + 8 + btnColMoveUp1.Width, listViewOrder1.Top, iListViewWidth,  this.listViewOrder1.Height);
+			this.listViewOrder2.Bounds = new Rectangle(8 + iListViewWidth + 8 + 8 + btnColMoveUp2.Width, listViewOrder2.Top, iListViewWidth,  this.listViewOrder2.Height);
 
 			this.btnMoveDownSortCol1.Bounds = new Rectangle(x - 8 - btnMoveDownSortCol1.Width, btnMoveDownSortCol1.Top, btnMoveDownSortCol1.Width, this.btnMoveDownSortCol2.Height);
 			this.btnMoveUpSortCol1.Bounds = new Rectangle(x - 8 - btnMoveUpSortCol1.Width, btnMoveUpSortCol1.Top, btnMoveUpSortCol1.Width, this.btnMoveUpSortCol2.Height);
 			this.btnMoveDownSortCol2.Bounds = new Rectangle(x - 8 - btnMoveDownSortCol2.Width, btnMoveDownSortCol2.Top, btnMoveDownSortCol2.Width, this.btnMoveDownSortCol2.Height);
 			this.btnMoveUpSortCol2.Bounds = new Rectangle(x - 8 - btnMoveUpSortCol2.Width, btnMoveUpSortCol2.Top, btnMoveUpSortCol2.Width, this.btnMoveUpSortCol2.Height);
 
-			this.radioBtnUseIndex1.Bounds = new Rectangle(8 + iColMoveButtonWidth + 40, this.radioBtnUseIndex1.Top, this.radioBtnUseIndex1.Width, this.radioBtnUseIndex1.Height);
-			this.radioBtnUseIndex2.Bounds = new Rectangle(8 + iColMoveButtonWidth + 40, this.radioBtnUseIndex2.Top, this.radioBtnUseIndex2.Width, this.radioBtnUseIndex2.Height);
-			this.radioBtnUseSpecifiedOrder1.Bounds = new Rectangle(8 + iColMoveButtonWidth + 40, this.radioBtnUseSpecifiedOrder1.Top, this.radioBtnUseSpecifiedOrder1.Width, this.radioBtnUseSpecifiedOrder1.Height);
-			this.radioBtnUseSpecifiedOrder2.Bounds = new Rectangle(8 + iColMoveButtonWidth + 40, this.radioBtnUseSpecifiedOrder2.Top, this.radioBtnUseSpecifiedOrder2.Width, this.radioBtnUseSpecifiedOrder2.Height);
+			this.radioBtnUseIndex1.Bounds = new Rectangle(8 + iListViewWidth + 40, this.radioBtnUseIndex1.Top, this.radioBtnUseIndex1.Width, this.radioBtnUseIndex1.Height);
+			this.radioBtnUseIndex2.Bounds = new Rectangle(8 + iListViewWidth + 40, this.radioBtnUseIndex2.Top, this.radioBtnUseIndex2.Width, this.radioBtnUseIndex2.Height);
+			this.radioBtnUseSpecifiedOrder1.Bounds = new Rectangle(8 + iListViewWidth + 40, this.radioBtnUseSpecifiedOrder1.Top, this.radioBtnUseSpecifiedOrder1.Width, this.radioBtnUseSpecifiedOrder1.Height);
+			this.radioBtnUseSpecifiedOrder2.Bounds = new Rectangle(8 + iListViewWidth + 40, this.radioBtnUseSpecifiedOrder2.Top, this.radioBtnUseSpecifiedOrder2.Width, this.radioBtnUseSpecifiedOrder2.Height);
 
-			this.labelSortOrder1.Bounds = new Rectangle(8 + iColMoveButtonWidth + 32, this.labelSortOrder1.Top, this.labelSortOrder1.Width, this.labelSortOrder1.Height);
-			this.labelSortOrder2.Bounds = new Rectangle(8 + iColMoveButtonWidth + 32, this.labelSortOrder2.Top, this.labelSortOrder2.Width, this.labelSortOrder2.Height);
+			this.labelSortOrder1.Bounds = new Rectangle(8 + iListViewWidth + 32, this.labelSortOrder1.Top, this.labelSortOrder1.Width, this.labelSortOrder1.Height);
+			this.labelSortOrder2.Bounds = new Rectangle(8 + iListViewWidth + 32, this.labelSortOrder2.Top, this.labelSortOrder2.Width, this.labelSortOrder2.Height);
 
 			// Fills the rest of the row: at a group width of 392 the combo starts at 256 and is
 			// 132 wide.
-			this.comboBoxIndex1.Bounds = new Rectangle(8 + iColMoveButtonWidth + 96, this.comboBoxIndex1.Top, x - 8 - iColMoveButtonWidth - 96 - 4, this.comboBoxIndex1.Height);
-			this.comboBoxIndex2.Bounds = new Rectangle(8 + iColMoveButtonWidth + 96,   this.comboBoxIndex2.Top, x - 8 - iColMoveButtonWidth - 96 - 4, this.comboBoxIndex2.Height);
+			this.comboBoxIndex1.Bounds = new Rectangle(8 + iListViewWidth + 96, this.comboBoxIndex1.Top, x - 8 - iListViewWidth - 96 - 4, this.comboBoxIndex1.Height);
+			this.comboBoxIndex2.Bounds = new Rectangle(8 + iListViewWidth + 96,   this.comboBoxIndex2.Top, x - 8 - iListViewWidth - 96 - 4, this.comboBoxIndex2.Height);
 
 			this.btnCheckSyntax1.Bounds = new Rectangle(x*2/3, 200, this.btnCheckSyntax1.Width, this.btnCheckSyntax2.Height);
 			this.btnCheckSyntax2.Bounds = new Rectangle(x*2/3, 200, this.btnCheckSyntax2.Width, this.btnCheckSyntax2.Height);
