@@ -1001,68 +1001,68 @@ namespace SQLDBCompare
 		{
 			Size sClientSize = this.ClientSize;
 
-			int leftpara = 0;
-			int rightpara = 0;
-			int startpara = 0;
+			int nLeft = 0;
+			int nListWidth = 0;
+			int nTop = 0;
 			// Centres the two buttons with a 20 pixel gap. Example: width 600 with 75 pixel
 			// buttons gives x = 215, and height 413 gives y = 413-6-23 = 384.
-			leftpara = (sClientSize.Width - 20 - btnCancel.Width - btnCompare.Width)/2;
-			rightpara = 0;
-			startpara = sClientSize.Height-6-btnCancel.Height;
+			nLeft = (sClientSize.Width - 20 - btnCancel.Width - btnCompare.Width)/2;
+			nListWidth = 0;
+			nTop = sClientSize.Height-6-btnCancel.Height;
 
 			btnCompare.Bounds = new Rectangle(
-				leftpara,
-				startpara,
+				nLeft,
+				nTop,
 				btnCompare.Width,btnCompare.Height);
 			btnCancel.Bounds = new Rectangle(
-				leftpara+btnCompare.Width+20,
-				startpara,
+				nLeft+btnCompare.Width+20,
+				nTop,
 				btnCancel.Width,btnCancel.Height);
 		
-			leftpara = 8;
-			startpara = 224;
+			nLeft = 8;
+			nTop = 224;
 		
 			syntaxColoredEditor1.Bounds = new Rectangle(
-				leftpara,
-				startpara,
+				nLeft,
+				nTop,
 				sClientSize.Width-16,
-				sClientSize.Height - startpara-6-btnCancel.Height-8);
+				sClientSize.Height - nTop-6-btnCancel.Height-8);
 		
-			leftpara = 8;
+			nLeft = 8;
 			// Each list gets half of what is left after 216 pixels of margins, button column and
 			// gap. Width 600 gives 192, the designer size.
-			rightpara = (sClientSize.Width - 8 -128-16-56-8)/2;
+			nListWidth = (sClientSize.Width - 8 -128-16-56-8)/2;
 			
 			
 			//Column selection
-			listViewColumns.Bounds = new Rectangle(8,24,rightpara,176);
+			listViewColumns.Bounds = new Rectangle(8,24,nListWidth,176);
 			// The name and type columns split the list width less 18 pixels 3:2. Example:
 			// (192-18)*3/5 = 104 and (192-18)*2/5 = 69.
 			colHdrColName.Width = (listViewColumns.Width - 18)*3/5;
 			colHdrDataType.Width = (listViewColumns.Width - 18)*2/5;
 
-			btnColMoveUp.Bounds = new Rectangle(8+rightpara+8,72,btnColMoveUp.Width,btnColMoveUp.Height);
-			btnColMoveDown.Bounds = new Rectangle(8+rightpara+8,112,btnColMoveDown.Width,btnColMoveDown.Height);
+			btnColMoveUp.Bounds = new Rectangle(8+nListWidth+8,72,btnColMoveUp.Width,btnColMoveUp.Height);
+			btnColMoveDown.Bounds = new Rectangle(8+nListWidth+8,112,btnColMoveDown.Width,btnColMoveDown.Height);
 
 			//Sort Selection
-			comboBoxIndex.Bounds = new Rectangle(8+rightpara+56,24,rightpara,comboBoxIndex.Height);
-			listViewOrder.Bounds = new Rectangle(8+rightpara+56,56,rightpara,144);
+			comboBoxIndex.Bounds = new Rectangle(8+nListWidth+56,24,nListWidth,comboBoxIndex.Height);
+			listViewOrder.Bounds = new Rectangle(8+nListWidth+56,56,nListWidth,144);
 
 			colHdrSortColName.Width = (listViewOrder.Width - 18)*3/5;
 			colHdrSortOrder.Width = (listViewOrder.Width - 18)*2/5;
 
 			// At width 600 this puts the sort buttons at x = 456, the radio buttons at 464 and
 			// Check Syntax at 480, matching the designer layout.
-			btnMoveUpSortCol.Bounds = new Rectangle(8+rightpara+56+rightpara+8,96,
+			btnMoveUpSortCol.Bounds = new Rectangle(8+nListWidth+56+nListWidth+8,96,
 				btnMoveUpSortCol.Width,btnMoveUpSortCol.Height);
-			btnMoveDownSortCol.Bounds = new Rectangle(8+rightpara+56+rightpara+8,136,
+			btnMoveDownSortCol.Bounds = new Rectangle(8+nListWidth+56+nListWidth+8,136,
 				btnMoveDownSortCol.Width,btnMoveDownSortCol.Height);
 
-			radioBtnUseIndex.Bounds = new Rectangle(8+rightpara+56+rightpara+16,24,
+			radioBtnUseIndex.Bounds = new Rectangle(8+nListWidth+56+nListWidth+16,24,
 				radioBtnUseIndex.Width,radioBtnUseIndex.Height);
-			radioBtnUseSpecifiedOrder.Bounds = new Rectangle(8+rightpara+56+rightpara+16,40,
+			radioBtnUseSpecifiedOrder.Bounds = new Rectangle(8+nListWidth+56+nListWidth+16,40,
 				radioBtnUseSpecifiedOrder.Width,radioBtnUseSpecifiedOrder.Height);
-			btnCheckSyntax.Bounds = new Rectangle(8+rightpara+56+rightpara+32,192,
+			btnCheckSyntax.Bounds = new Rectangle(8+nListWidth+56+nListWidth+32,192,
 				btnCheckSyntax.Width,btnCheckSyntax.Height);
 		}
 	}
