@@ -633,9 +633,9 @@ namespace SQLDBCompare
 			}
 			
 			
-			TableDiffDlg dlg2 = new TableDiffDlg(toBeReportCompareTableName, m_table1.Name, m_table2.Name);
+			TableDiffDlg dlg = new TableDiffDlg(toBeReportCompareTableName, m_table1.Name, m_table2.Name);
 
-			if(dlg2.SendQueryStrings( 
+			if(dlg.SendQueryStrings( 
 				m_table1.Name, 
 				m_strServer1,
 				source_SQL, 
@@ -643,9 +643,9 @@ namespace SQLDBCompare
 				m_strServer2,
 				dest_SQL)==true)
 			{
-				dlg2.ShowDialog();
+				dlg.ShowDialog();
 			}
-			dlg2.Dispose();
+			dlg.Dispose();
 			
 			btnCompare.Enabled = true;
 
