@@ -713,8 +713,6 @@ namespace SQLDBCompare
 
 		private bool IsValidSortDataType(string strDataType)
 		{
-			bool bRet = true;
-
 			// SQL Server does not allow ntext, text and image columns in ORDER BY, so they are
 			// left out of the user sort list.
 			if(strDataType.Equals("ntext")
@@ -724,7 +722,7 @@ namespace SQLDBCompare
 				return false;
 			}
 
-			return bRet;
+			return true;
 		}
 		/// <summary>
 		/// ItemCheck fires before the check state changes. For the item being toggled, e.NewValue

@@ -403,7 +403,6 @@ namespace SQLDBCompare
         /// </summary>
         private bool IsAppConfigured(ref string strMsg)
         {
-            bool bConfigured = false;
             strMsg = "";
 
 
@@ -421,9 +420,7 @@ namespace SQLDBCompare
             }
 
             
-            bConfigured = true;
-
-            return bConfigured;
+            return true;
         }
 
 

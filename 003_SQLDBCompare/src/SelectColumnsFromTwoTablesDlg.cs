@@ -1293,7 +1293,6 @@ namespace SQLDBCompare
 		/// </summary>
 		private bool IsValidSortDataType(string strDataType)
 		{
-			bool bValid = true;
 			if(
 				strDataType.Equals("ntext")		||
 				strDataType.Equals("text")		||
@@ -1301,7 +1300,7 @@ namespace SQLDBCompare
 			{
 				return false;
 			}
-			return bValid;
+			return true;
 		}
 		/// <summary>
 		/// Every column starts checked. When the table has no indexes, Use Index is disabled and
