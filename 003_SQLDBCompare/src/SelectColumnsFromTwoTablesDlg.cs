@@ -1272,11 +1272,11 @@ namespace SQLDBCompare
 				SQLDMO_EXEC_TYPE execType = SQLDMO_EXEC_TYPE.SQLDMOExec_NoExec;
 				if(bDB1)
 				{
-					((_Database2)CompareDatabaseOptionDlg.m_SQLDatabase1).ExecuteImmediate(strSQL, execType, iLen);
+					CompareDatabaseOptionDlg.m_SQLDatabase1.ExecuteImmediate(strSQL, execType, iLen);
 				}
 				else
 				{
-					((_Database2)CompareDatabaseOptionDlg.m_SQLDatabase2).ExecuteImmediate(strSQL, execType, iLen);
+					CompareDatabaseOptionDlg.m_SQLDatabase2.ExecuteImmediate(strSQL, execType, iLen);
 				}
 			}
 			catch(Exception ex)
