@@ -39,7 +39,7 @@ namespace BestCommonObj
         ~TextLogging() {
             // Finalizers run in no fixed order, so the writer may already have been finalized
             // here; Close() is the reliable way to release the file.
-            if (null != strmWrter) (strmWrter as TextWriter).Close();
+            if (null != strmWrter) strmWrter.Close();
         }
 
         /// <summary>
@@ -50,8 +50,8 @@ namespace BestCommonObj
             // Logging starts disabled, so nothing is written until SetLogStatus(true) is called.
             if (null != strmWrter && m_bLogEnabled) {
                 System.DateTime t = System.DateTime.Now;
-                (strmWrter as TextWriter).WriteLine(t.ToString("MM/dd/yyyy hh:mm:ss tt") + " " + strMsg);
-                (strmWrter as TextWriter).Flush();
+                strmWrter.WriteLine(t.ToString("MM/dd/yyyy hh:mm:ss tt") + " " + strMsg);
+                strmWrter.Flush();
             }
         }
 
@@ -60,7 +60,7 @@ namespace BestCommonObj
 		}
         public void Close() {
 			if (null != strmWrter) {
-				(strmWrter as TextWriter).Close();
+				strmWrter.Close();
 				// Clearing the field makes a second Close, or the finalizer, skip the
 				// already-closed writer.
 				strmWrter = null;
