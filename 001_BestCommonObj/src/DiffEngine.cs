@@ -98,9 +98,8 @@ namespace BestCommonObj
 					outWriter.Write("</table></td></tr></table>\r\n</BODY>\r\n</HTML>\r\n");
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string strError = "Exception reason=" + ex.Message;
 			}
 		}
 
