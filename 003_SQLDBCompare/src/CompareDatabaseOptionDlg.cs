@@ -76,11 +76,11 @@ namespace SQLDBCompare
         /// <summary>
         /// Uses the GetNodeTypeString codes; 0 means nothing selected.
         /// </summary>
-        public int m_nObject1NodeType = 0;
+        public int m_nObject1NodeType = (int)NodeType.NODE_TYPE_NONE;
         public string m_strObject1Name = "";
         public System.Object m_compareObj1 = null;
 
-        public int m_nObject2NodeType = 0;
+        public int m_nObject2NodeType = (int)NodeType.NODE_TYPE_NONE;
         public string m_strObject2Name = "";
         public object m_compareObj2 = null;
 
@@ -764,7 +764,7 @@ namespace SQLDBCompare
 
             // The old selection pointed into the previous database, so it is cleared even when
             // connecting failed. Compare then reports nothing selected until a node is picked.
-            m_nObject2NodeType = 0;
+            m_nObject2NodeType = (int)NodeType.NODE_TYPE_NONE;
             labelObjectType2.Text = "";
             textBoxCompareObjName2.Text = "";
         }
@@ -817,7 +817,7 @@ namespace SQLDBCompare
             }
 
 
-            m_nObject1NodeType = 0;
+            m_nObject1NodeType = (int)NodeType.NODE_TYPE_NONE;
             labelObjectType1.Text = "";
             textBoxCompareObjName1.Text = "";
 
@@ -1132,7 +1132,7 @@ namespace SQLDBCompare
                 // folders below use odd codes (15, 11, 17, 13) and their items the next even code
                 // (16, 12, 18, 14). Image indexes point into imageList1 in the order
                 // InitializeCustomizedControls adds images, so 2 is the database icon.
-                RayTreeNode rayNode = new RayTreeNode(sqlDatabase.Name, 2, 2, "", 10);
+                RayTreeNode rayNode = new RayTreeNode(sqlDatabase.Name, 2, 2, "", (int)NodeType.NODE_DATABASE_PROJ);
                 treeViewLocal.Nodes.Add(rayNode);
 
                 if(rayNode.IsVisible == false)
@@ -1144,7 +1144,7 @@ namespace SQLDBCompare
                 // Stored procedures must stay first; ValidComparingObjectByRefresh reads this
                 // folder as Nodes[0].Nodes[0]. Images 9 and 10 are the two stored-procedure icon
                 // slots.
-                RayTreeNode rayNodeStoredProcs = new RayTreeNode(GetStoredProcedureProjectFolderName(), 9, 9, sqlStoredProcedures, 15);
+                RayTreeNode rayNodeStoredProcs = new RayTreeNode(GetStoredProcedureProjectFolderName(), 9, 9, sqlStoredProcedures, (int)NodeType.NODE_DATABASE_STORED_PROCS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeStoredProcs);
                 if(rayNodeStoredProcs.IsVisible == false)
                 {
@@ -1159,7 +1159,7 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 10, 10, sqlObject, 16);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 10, 10, sqlObject, (int)NodeType.NODE_DATABASE_STORED_PROC);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
                             rayNode2.ImageIndex = 10;
                             rayNode2.SelectedImageIndex = 10;
@@ -1170,7 +1170,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for table
-                RayTreeNode rayNodeTables = new RayTreeNode(GetTablesProjectFolderName(), 5, 5, sqlTables, 11);
+                RayTreeNode rayNodeTables = new RayTreeNode(GetTablesProjectFolderName(), 5, 5, sqlTables, (int)NodeType.NODE_DATABASE_TABLES);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeTables);
                 if(rayNodeTables.IsVisible == false)
                 {
@@ -1186,7 +1186,7 @@ namespace SQLDBCompare
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
 
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 6, 6, sqlObject, 12);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 6, 6, sqlObject, (int)NodeType.NODE_DATABASE_TABLE);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
                             rayNode2.ImageIndex = 6;
                             rayNode2.SelectedImageIndex = 6;
@@ -1197,7 +1197,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for user defined functions
-                RayTreeNode rayNodeUsrDefFuncs = new RayTreeNode(GetUserDefinedFunctionProjectFolderName(), 19, 19, sqlUsrDefFuncs, 17);
+                RayTreeNode rayNodeUsrDefFuncs = new RayTreeNode(GetUserDefinedFunctionProjectFolderName(), 19, 19, sqlUsrDefFuncs, (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeUsrDefFuncs);
                 if(rayNodeUsrDefFuncs.IsVisible == false)
                 {
@@ -1212,7 +1212,7 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 20, 20, sqlObject, 18);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 20, 20, sqlObject, (int)NodeType.NODE_DATABASE_USER_DEF_FUNC);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
                             rayNode2.ImageIndex = 20;
                             rayNode2.SelectedImageIndex = 20;
@@ -1223,7 +1223,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for views
-                RayTreeNode rayNodeViews = new RayTreeNode(GetViewsProjectFolderName(), 7, 7, sqlViews, 13);
+                RayTreeNode rayNodeViews = new RayTreeNode(GetViewsProjectFolderName(), 7, 7, sqlViews, (int)NodeType.NODE_DATABASE_VIEWS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeViews);
                 if(rayNodeViews.IsVisible == false)
                 {
@@ -1238,7 +1238,7 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 8, 8, sqlObject, 14);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 8, 8, sqlObject, (int)NodeType.NODE_DATABASE_VIEW);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
                             rayNode2.ImageIndex = 8;
                             rayNode2.SelectedImageIndex = 8;
@@ -1274,47 +1274,47 @@ namespace SQLDBCompare
         /// </summary>
         public string GetNodeTypeString(int nNodeType)
         {
-            if (nNodeType == 10)
+            if (nNodeType == (int)NodeType.NODE_DATABASE_PROJ)
             {
                 return "Database";
             }
-            else if (nNodeType == 11)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_TABLES)
             {
                 return "Tables";
             }
-            else if (nNodeType == 12)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_TABLE)
             {
                 return "Table";
             }
-            else if (nNodeType == 13)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_VIEWS)
             {
                 return "Views";
             }
-            else if (nNodeType == 14)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_VIEW)
             {
                 return "View";
             }
-            else if (nNodeType == 15)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_STORED_PROCS)
             {
                 return "Stored Procedures";
             }
-            else if (nNodeType == 16)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_STORED_PROC)
             {
                 return "Stored Procedure";
             }
-            else if (nNodeType == 17)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS)
             {
                 return "User Defined Functions";
             }
-            else if (nNodeType == 18)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC)
             {
                 return "User Defined Function";
             }
-            else if (nNodeType == 19)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_DATA_TYPES)
             {
                 return "User Defined Data Types";
             }
-            else if (nNodeType == 20)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_DATA_TYPE)
             {
                 return "User Defined Data Type";
             }
@@ -1380,7 +1380,7 @@ namespace SQLDBCompare
                 MessageBox.Show(this, "The two selected comparing objects are of different types!", "Warning", MessageBoxButtons.OK);
                 return;
             }
-            if (m_nObject1NodeType == 0)
+            if (m_nObject1NodeType == (int)NodeType.NODE_TYPE_NONE)
             {
                 MessageBox.Show(this, "No comparing objects are selected!", "Warning", MessageBoxButtons.OK);
                 return;
@@ -1481,17 +1481,17 @@ namespace SQLDBCompare
                 File.Delete(strOutFile);
             }
 
-            if (m_nObject1NodeType == 10)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_PROJ)
             {
                 GetTwoProjectsDiff();
             }
 
-            if (m_nObject1NodeType == 11)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_TABLES)
             {
                 GetTwoTableProjsDiff();
             }
 
-            if (m_nObject1NodeType == 12)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_TABLE)
             {
                 TableCompareOptionDlg tblCompareDlg = new TableCompareOptionDlg();
                 DialogResult dlgResult1 = tblCompareDlg.ShowDialog();
@@ -1539,12 +1539,12 @@ namespace SQLDBCompare
                 }//end of if(dlgResult1 == DialogResult.OK) 
             }//end if table
 
-            if (m_nObject1NodeType == 13)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_VIEWS)
             {
                 GetTwoViewProjsDiff();
             }
 
-            if (m_nObject1NodeType == 14)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_VIEW)
             {
                 if (!m_strObject1Name.Trim().ToLower().Equals(m_strObject2Name.Trim().ToLower()))
                 {
@@ -1563,12 +1563,12 @@ namespace SQLDBCompare
                 }
             }
 
-            if (m_nObject1NodeType == 15)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_STORED_PROCS)
             {
                 GetTwoStoredProcedureProjsDiff();
             }
 
-            if (m_nObject1NodeType == 16)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_STORED_PROC)
             {
                 if (!m_strObject1Name.Trim().ToLower().Equals(m_strObject2Name.Trim().ToLower()))
                 {
@@ -1587,12 +1587,12 @@ namespace SQLDBCompare
                 }
             }
 
-            if (m_nObject1NodeType == 17)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS)
             {
                 GetTwoUserDefinedFuncsProjDiff();
             }
 
-            if (m_nObject1NodeType == 18)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC)
             {
                 if (!m_strObject1Name.Trim().ToLower().Equals(m_strObject2Name.Trim().ToLower()))
                 {
@@ -1611,7 +1611,7 @@ namespace SQLDBCompare
                 }
             }
 
-            if (m_nObject1NodeType == 20)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_USER_DEF_DATA_TYPE)
             {
                 strDiffType = "User Defined Data Type";
                 return;
@@ -2028,7 +2028,7 @@ namespace SQLDBCompare
             }
            
             bool bIsDisplayTable = false;
-            if(nNodeType == 12)
+            if(nNodeType == (int)NodeType.NODE_DATABASE_TABLE)
             {
                 bIsDisplayTable = true;
             }
@@ -2722,35 +2722,35 @@ namespace SQLDBCompare
 
             // Whole-database and folder selections always succeed; they map to the root or to the
             // fixed folder positions built by LoadSQLDatabase.
-            if (nNodeType1 == 10)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_PROJ)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0];
                 bRet1 = true;
                 bRet2 = true;
             }
-            if (nNodeType1 == 15)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_STORED_PROCS)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0].Nodes[0];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0].Nodes[0];
                 bRet1 = true;
                 bRet2 = true;
             }
-            if (nNodeType1 == 11)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_TABLES)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0].Nodes[1];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0].Nodes[1];
                 bRet1 = true;
                 bRet2 = true;
             }
-            if (nNodeType1 == 17)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0].Nodes[2];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0].Nodes[2];
                 bRet1 = true;
                 bRet2 = true;
             }
-            if (nNodeType1 == 13)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_VIEWS)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0].Nodes[3];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0].Nodes[3];
@@ -2760,7 +2760,7 @@ namespace SQLDBCompare
 
             // Single objects are matched by name, ignoring case, inside their folder. A side that
             // is not found gets its own warning, and the method returns false.
-            if (nNodeType1 == 16)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_STORED_PROC)
             {
                 RayTreeNode myTreeNodes1 = (RayTreeNode)treeViewDatabase1.Nodes[0].Nodes[0];
                 foreach (RayTreeNode node in myTreeNodes1.Nodes)
@@ -2793,7 +2793,7 @@ namespace SQLDBCompare
                 }
             }
 
-            if (nNodeType1 == 12)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_TABLE)
             {
                 RayTreeNode myTreeNodes1 = (RayTreeNode)treeViewDatabase1.Nodes[0].Nodes[1];
                 foreach (RayTreeNode node in myTreeNodes1.Nodes)
@@ -2826,7 +2826,7 @@ namespace SQLDBCompare
                 }
             }
 
-            if (nNodeType1 == 18)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC)
             {
                 RayTreeNode myTreeNodes1 = (RayTreeNode)treeViewDatabase1.Nodes[0].Nodes[2];
                 foreach (RayTreeNode node in myTreeNodes1.Nodes)
@@ -2859,7 +2859,7 @@ namespace SQLDBCompare
                 }
             }
 
-            if (nNodeType1 == 14)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_VIEW)
             {
                 RayTreeNode myTreeNodes1 = (RayTreeNode)treeViewDatabase1.Nodes[0].Nodes[3];
                 foreach (RayTreeNode node in myTreeNodes1.Nodes)

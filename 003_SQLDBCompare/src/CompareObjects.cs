@@ -5,7 +5,7 @@ namespace SQLDBCompare
 	/// <summary>
 	/// One compared pair, kept in the Tag of a row of the compare list. obj1 and obj2 are the
 	/// SQL-DMO objects of each side (null where the object exists on one side only); nObjectType
-	/// is the node type: 12 table, 14 view, 16 stored procedure, 18 user defined function.
+	/// is their NodeType: a table, view, stored procedure or user defined function.
 	/// </summary>
 	public class CompareObjects
 	{

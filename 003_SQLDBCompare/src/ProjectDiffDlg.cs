@@ -250,22 +250,22 @@ namespace SQLDBCompare
 		/// </summary>
 		public void LoadTwoStoredProcedureProjsDiff(object state)
 		{
-			LoadTwoFoldersDiff(0, 16, state as IProgressCallback);
+			LoadTwoFoldersDiff(0, (int)NodeType.NODE_DATABASE_STORED_PROC, state as IProgressCallback);
 		}
 
 		public void LoadTwoTableProjsDiff(object state)
 		{
-			LoadTwoFoldersDiff(1, 12, state as IProgressCallback);
+			LoadTwoFoldersDiff(1, (int)NodeType.NODE_DATABASE_TABLE, state as IProgressCallback);
 		}
 
 		public void LoadTwoUserDefinedFuncProjsDiff(object state)
 		{
-			LoadTwoFoldersDiff(2, 18, state as IProgressCallback);
+			LoadTwoFoldersDiff(2, (int)NodeType.NODE_DATABASE_USER_DEF_FUNC, state as IProgressCallback);
 		}
 
 		public void LoadTwoViewProjsDiff(object state)
 		{
-			LoadTwoFoldersDiff(3, 14, state as IProgressCallback);
+			LoadTwoFoldersDiff(3, (int)NodeType.NODE_DATABASE_VIEW, state as IProgressCallback);
 		}
 
 		/// <summary>
@@ -368,7 +368,7 @@ namespace SQLDBCompare
 				m_nChangedCount++;
 			}
 			item.SubItems.Add(strResult);
-			if (m_bIsDisplayTable && cmpObj.nObjectType == 12)
+			if (m_bIsDisplayTable && cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_TABLE)
 			{
 				item.SubItems.Add(cmpObj.obj1 == null ? "" : ((sqldmoTypeLib._Table)cmpObj.obj1).Rows.ToString());
 				item.SubItems.Add(cmpObj.obj2 == null ? "" : ((sqldmoTypeLib._Table)cmpObj.obj2).Rows.ToString());
@@ -469,22 +469,22 @@ namespace SQLDBCompare
 			string strOutFile = CompareDatabaseOptionDlg.strLocalTempWorkingFolder + "out.html";
 			bool bShow = false;
 			string strDiffType = "";
-			if (cmpObj.nObjectType == 12)
+			if (cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_TABLE)
 			{
 				strDiffType = "Tables";
 				bShow = m_parentDlg.GenerateTableDifference(strOutFile, cmpObj.obj1, cmpObj.obj2, m_strLabel1, m_strLabel2);
 			}
-			if (cmpObj.nObjectType == 14)
+			if (cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_VIEW)
 			{
 				strDiffType = "Views";
 				bShow = m_parentDlg.GenerateViewDifference(strOutFile, cmpObj.obj1, cmpObj.obj2, m_strLabel1, m_strLabel2);
 			}
-			if (cmpObj.nObjectType == 16)
+			if (cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_STORED_PROC)
 			{
 				strDiffType = "Stored Procedures";
 				bShow = m_parentDlg.GenerateStoredProcedureDifference(strOutFile, cmpObj.obj1, cmpObj.obj2, m_strLabel1, m_strLabel2);
 			}
-			if (cmpObj.nObjectType == 18)
+			if (cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC)
 			{
 				strDiffType = "User Defined Functions";
 				bShow = m_parentDlg.GenerateUserDefinedFunctionDifference(strOutFile, cmpObj.obj1, cmpObj.obj2, m_strLabel1, m_strLabel2);
@@ -512,11 +512,11 @@ namespace SQLDBCompare
 		{
 			if (obj == null)
 				return "";
-			if (nObjectType == 12)
+			if (nObjectType == (int)NodeType.NODE_DATABASE_TABLE)
 				return ((sqldmoTypeLib._Table)obj).Name;
-			if (nObjectType == 14)
+			if (nObjectType == (int)NodeType.NODE_DATABASE_VIEW)
 				return ((sqldmoTypeLib._View)obj).Name;
-			if (nObjectType == 16)
+			if (nObjectType == (int)NodeType.NODE_DATABASE_STORED_PROC)
 				return ((sqldmoTypeLib._StoredProcedure)obj).Name;
 			return ((sqldmoTypeLib._UserDefinedFunction)obj).Name;
 		}
@@ -527,14 +527,14 @@ namespace SQLDBCompare
 		/// </summary>
 		private static string GetObjectScript(object obj, int nObjectType, string strSuffix)
 		{
-			if (nObjectType == 12)
+			if (nObjectType == (int)NodeType.NODE_DATABASE_TABLE)
 			{
 				sqldmoTypeLib._Table table = (sqldmoTypeLib._Table)obj;
 				return CompareDatabaseOptionDlg.GetTableScript(table.Name + strSuffix, false, true, table);
 			}
-			if (nObjectType == 14)
+			if (nObjectType == (int)NodeType.NODE_DATABASE_VIEW)
 				return ((sqldmoTypeLib._View)obj).Text;
-			if (nObjectType == 16)
+			if (nObjectType == (int)NodeType.NODE_DATABASE_STORED_PROC)
 				return ((sqldmoTypeLib._StoredProcedure)obj).Text;
 			return ((sqldmoTypeLib._UserDefinedFunction)obj).Text;
 		}

@@ -17,10 +17,10 @@ namespace SQLDBCompare
         /// Object type codes as stored in CompareObjects.nObjectType; any other value gives no name
         /// and queues no transfer object.
         /// </summary>
-        private const int nObjTypeTable = 12;
-        private const int nObjTypeView = 14;
-        private const int nObjTypeStoredProc = 16;
-        private const int nObjTypeUDF = 18;
+        private const int nObjTypeTable = (int)NodeType.NODE_DATABASE_TABLE;
+        private const int nObjTypeView = (int)NodeType.NODE_DATABASE_VIEW;
+        private const int nObjTypeStoredProc = (int)NodeType.NODE_DATABASE_STORED_PROC;
+        private const int nObjTypeUDF = (int)NodeType.NODE_DATABASE_USER_DEF_FUNC;
 
         /// <summary>
         /// Static so that the nested event sink can reach the parent dialog, the compared pair and

@@ -111,18 +111,18 @@ namespace SQLDBCompare
 					nObj2Counter++;
 				// Items with type 0 are neither listed nor counted. Only types 12, 14, 16 and 18
 				// are counted, so other types are listed but never copied.
-				if(cmpObj.nObjectType != 0)
+				if(cmpObj.nObjectType != (int)NodeType.NODE_TYPE_NONE)
 				{
 					Color 	 bkgObj1Color = item.SubItems[1].BackColor;
 					Color 	 bkgObj2Color = item.SubItems[2].BackColor;
 					string strObjType = GetNodeTypeString(cmpObj.nObjectType);
-					if(cmpObj.nObjectType == 12)
+					if(cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_TABLE)
 						m_nTableCount++;
-					if(cmpObj.nObjectType == 18)
+					if(cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC)
 						m_nUDFCount++;
-					if(cmpObj.nObjectType == 14)
+					if(cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_VIEW)
 						m_nViewCount++;
-					if(cmpObj.nObjectType == 16)
+					if(cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_STORED_PROC)
 						m_nStoredProcCount++;
 					ListViewItem newItem = new ListViewItem( strObjType );
 					newItem.UseItemStyleForSubItems = false;
@@ -361,7 +361,7 @@ namespace SQLDBCompare
 				{
 					ListViewItem item = this.listViewObjects.Items[i];
 					CompareObjects cmpObj = (CompareObjects)item.Tag;
-					if( cmpObj.nObjectType == 12 )
+					if( cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_TABLE )
 					{
 						if(m_bCopyFromObj1ToObj2)
 						{
@@ -406,7 +406,7 @@ namespace SQLDBCompare
 				{
 					ListViewItem item = this.listViewObjects.Items[i];
 					CompareObjects cmpObj = (CompareObjects)item.Tag;
-					if( cmpObj.nObjectType == 12 )
+					if( cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_TABLE )
 					{
 						if(m_bCopyFromObj1ToObj2)
 						{
@@ -479,7 +479,7 @@ namespace SQLDBCompare
 				{
 					ListViewItem item = this.listViewObjects.Items[i];
 					CompareObjects cmpObj = (CompareObjects)item.Tag;
-					if( cmpObj.nObjectType == 14 )
+					if( cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_VIEW )
 					{
 						if(m_bCopyFromObj1ToObj2)
 						{
@@ -523,7 +523,7 @@ namespace SQLDBCompare
 					ListViewItem item = this.listViewObjects.Items[i];
 
 					CompareObjects cmpObj = (CompareObjects)item.Tag;
-					if( cmpObj.nObjectType == 16 )
+					if( cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_STORED_PROC )
 					{
 						if(m_bCopyFromObj1ToObj2)
 						{
@@ -566,7 +566,7 @@ namespace SQLDBCompare
 					ListViewItem item = this.listViewObjects.Items[i];
 
 					CompareObjects cmpObj = (CompareObjects)item.Tag;
-					if( cmpObj.nObjectType == 18 )
+					if( cmpObj.nObjectType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC )
 					{
 						if(m_bCopyFromObj1ToObj2)
 						{
@@ -800,13 +800,13 @@ namespace SQLDBCompare
 		private string GetNodeTypeString(int nNodeType)
 		{
 			string strRet = "Not Defined";
-			if (  nNodeType == 12 )
+			if (  nNodeType == (int)NodeType.NODE_DATABASE_TABLE )
 				strRet = "Table";
-			if (  nNodeType == 16 )
+			if (  nNodeType == (int)NodeType.NODE_DATABASE_STORED_PROC )
 				strRet = "Stored Procedure";
-			if (  nNodeType == 18 )
+			if (  nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC )
 				strRet = "User Defined Function";
-			if (  nNodeType == 14 )
+			if (  nNodeType == (int)NodeType.NODE_DATABASE_VIEW )
 				strRet = "View";
 			return strRet;
 		}
