@@ -1128,11 +1128,9 @@ namespace SQLDBCompare
                 treeViewLocal.BeginUpdate();
                 treeViewLocal.ImageList=imageList1;
                 treeViewLocal.Nodes.Clear();
-                // The last argument uses the GetNodeTypeString codes: 10 is "Database". The
-                // folders below use odd codes (15, 11, 17, 13) and their items the next even code
-                // (16, 12, 18, 14). Image indexes point into imageList1 in the order
-                // InitializeCustomizedControls adds images, so 2 is the database icon.
-                RayTreeNode rayNode = new RayTreeNode(sqlDatabase.Name, 2, 2, "", (int)NodeType.NODE_DATABASE_PROJ);
+                // The image indexes are ItemIcon values, which follow the order in which
+                // InitializeCustomizedControls adds the images to imageList1.
+                RayTreeNode rayNode = new RayTreeNode(sqlDatabase.Name, (int)ItemIcon.SQL_DATABASE_ICON, (int)ItemIcon.SQL_DATABASE_ICON, "", (int)NodeType.NODE_DATABASE_PROJ);
                 treeViewLocal.Nodes.Add(rayNode);
 
                 if(rayNode.IsVisible == false)
@@ -1142,9 +1140,8 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 // Stored procedures must stay first; ValidComparingObjectByRefresh reads this
-                // folder as Nodes[0].Nodes[0]. Images 9 and 10 are the two stored-procedure icon
-                // slots.
-                RayTreeNode rayNodeStoredProcs = new RayTreeNode(GetStoredProcedureProjectFolderName(), 9, 9, sqlStoredProcedures, (int)NodeType.NODE_DATABASE_STORED_PROCS);
+                // folder as Nodes[0].Nodes[0].
+                RayTreeNode rayNodeStoredProcs = new RayTreeNode(GetStoredProcedureProjectFolderName(), (int)ItemIcon.SQL_STOREDPROC_FOLDER_ICON, (int)ItemIcon.SQL_STOREDPROC_FOLDER_ICON, sqlStoredProcedures, (int)NodeType.NODE_DATABASE_STORED_PROCS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeStoredProcs);
                 if(rayNodeStoredProcs.IsVisible == false)
                 {
@@ -1159,10 +1156,10 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 10, 10, sqlObject, (int)NodeType.NODE_DATABASE_STORED_PROC);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, (int)ItemIcon.SQL_STOREDPROC_ICON, (int)ItemIcon.SQL_STOREDPROC_ICON, sqlObject, (int)NodeType.NODE_DATABASE_STORED_PROC);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
-                            rayNode2.ImageIndex = 10;
-                            rayNode2.SelectedImageIndex = 10;
+                            rayNode2.ImageIndex = (int)ItemIcon.SQL_STOREDPROC_ICON;
+                            rayNode2.SelectedImageIndex = (int)ItemIcon.SQL_STOREDPROC_ICON;
                             rayNodeStoredProcs.Nodes.Add(rayNode2);
                         }
                     }
@@ -1170,7 +1167,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for table
-                RayTreeNode rayNodeTables = new RayTreeNode(GetTablesProjectFolderName(), 5, 5, sqlTables, (int)NodeType.NODE_DATABASE_TABLES);
+                RayTreeNode rayNodeTables = new RayTreeNode(GetTablesProjectFolderName(), (int)ItemIcon.SQL_TABLE_FOLDER_ICON, (int)ItemIcon.SQL_TABLE_FOLDER_ICON, sqlTables, (int)NodeType.NODE_DATABASE_TABLES);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeTables);
                 if(rayNodeTables.IsVisible == false)
                 {
@@ -1186,10 +1183,10 @@ namespace SQLDBCompare
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
 
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 6, 6, sqlObject, (int)NodeType.NODE_DATABASE_TABLE);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, (int)ItemIcon.SQL_TABLE_ICON, (int)ItemIcon.SQL_TABLE_ICON, sqlObject, (int)NodeType.NODE_DATABASE_TABLE);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
-                            rayNode2.ImageIndex = 6;
-                            rayNode2.SelectedImageIndex = 6;
+                            rayNode2.ImageIndex = (int)ItemIcon.SQL_TABLE_ICON;
+                            rayNode2.SelectedImageIndex = (int)ItemIcon.SQL_TABLE_ICON;
                             rayNodeTables.Nodes.Add(rayNode2);
                         }
                     }
@@ -1197,7 +1194,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for user defined functions
-                RayTreeNode rayNodeUsrDefFuncs = new RayTreeNode(GetUserDefinedFunctionProjectFolderName(), 19, 19, sqlUsrDefFuncs, (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS);
+                RayTreeNode rayNodeUsrDefFuncs = new RayTreeNode(GetUserDefinedFunctionProjectFolderName(), (int)ItemIcon.SQL_USERDEFFUNC_FOLDER_ICON, (int)ItemIcon.SQL_USERDEFFUNC_FOLDER_ICON, sqlUsrDefFuncs, (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeUsrDefFuncs);
                 if(rayNodeUsrDefFuncs.IsVisible == false)
                 {
@@ -1212,10 +1209,10 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 20, 20, sqlObject, (int)NodeType.NODE_DATABASE_USER_DEF_FUNC);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, (int)ItemIcon.SQL_USERDEFFUNC_ICON, (int)ItemIcon.SQL_USERDEFFUNC_ICON, sqlObject, (int)NodeType.NODE_DATABASE_USER_DEF_FUNC);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
-                            rayNode2.ImageIndex = 20;
-                            rayNode2.SelectedImageIndex = 20;
+                            rayNode2.ImageIndex = (int)ItemIcon.SQL_USERDEFFUNC_ICON;
+                            rayNode2.SelectedImageIndex = (int)ItemIcon.SQL_USERDEFFUNC_ICON;
                             rayNodeUsrDefFuncs.Nodes.Add(rayNode2);
                         }
                     }
@@ -1223,7 +1220,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for views
-                RayTreeNode rayNodeViews = new RayTreeNode(GetViewsProjectFolderName(), 7, 7, sqlViews, (int)NodeType.NODE_DATABASE_VIEWS);
+                RayTreeNode rayNodeViews = new RayTreeNode(GetViewsProjectFolderName(), (int)ItemIcon.SQL_VIEW_FOLDER_ICON, (int)ItemIcon.SQL_VIEW_FOLDER_ICON, sqlViews, (int)NodeType.NODE_DATABASE_VIEWS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeViews);
                 if(rayNodeViews.IsVisible == false)
                 {
@@ -1238,10 +1235,10 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 8, 8, sqlObject, (int)NodeType.NODE_DATABASE_VIEW);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, (int)ItemIcon.SQL_VIEW_ICON, (int)ItemIcon.SQL_VIEW_ICON, sqlObject, (int)NodeType.NODE_DATABASE_VIEW);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
-                            rayNode2.ImageIndex = 8;
-                            rayNode2.SelectedImageIndex = 8;
+                            rayNode2.ImageIndex = (int)ItemIcon.SQL_VIEW_ICON;
+                            rayNode2.SelectedImageIndex = (int)ItemIcon.SQL_VIEW_ICON;
                             rayNodeViews.Nodes.Add(rayNode2);
                         }
                     }
@@ -2274,7 +2271,8 @@ namespace SQLDBCompare
 
         #region Initialized ImageList
         /// <summary>
-        /// The order of Add calls sets the image indexes used in LoadSQLDatabase. Counting from 0:
+        /// The order of Add calls sets the image indexes used in LoadSQLDatabase, the ItemIcon
+        /// values. Counting from 0:
         /// server, databases, database (2), diagram ×2, table (5, 6), view (7, 8), stored procedure
         /// (9, 10), role ×2, rule ×2, default ×2, user defined data type (17, 18), user defined
         /// function (19, 20). Inserting or removing an image shifts every later index. Each

@@ -1,8 +1,9 @@
 namespace SQLDBCompare
 {
 	/// <summary>
-	/// Values are consecutive from zero, so each member presumably doubles as an image index;
-	/// reordering or inserting shifts every icon.
+	/// Values are consecutive from zero: each member is the index of its image in the trees'
+	/// image list, in the order InitializeCustomizedControls adds them; reordering or inserting
+	/// shifts every icon.
 	/// </summary>
 	internal enum ItemIcon
 	{
