@@ -1967,7 +1967,7 @@ namespace SQLDBCompare
 
             projDiffWindow.DisplayStringOnStatusBar();
             Cursor.Current = Cursors.Default;
-            projDiffWindow.m_nProjectType = 9;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_ALL;
             projDiffWindow.ShowDialog();
         }//end of GetTwoProjectsDiff
 
@@ -1998,7 +1998,7 @@ namespace SQLDBCompare
             progressWin.ShowDialog();
 
             projDiffWindow.DisplayStringOnStatusBar();
-            projDiffWindow.m_nProjectType = 3;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_VIEWS;
             Cursor.Current = Cursors.Default;
             projDiffWindow.ShowDialog();
 
@@ -2068,7 +2068,7 @@ namespace SQLDBCompare
             progressWin.ShowDialog();
 
             projDiffWindow.DisplayStringOnStatusBar();
-            projDiffWindow.m_nProjectType = 4;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_UDFS;
             Cursor.Current = Cursors.Default;
             projDiffWindow.ShowDialog();
         }//end of GetTwoUserDefinedFuncsProjDiff
@@ -2101,7 +2101,7 @@ namespace SQLDBCompare
             progressWin.ShowDialog();
 
             projDiffWindow.DisplayStringOnStatusBar();
-            projDiffWindow.m_nProjectType = 1;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_TABLES;
             Cursor.Current = Cursors.Default;
             projDiffWindow.ShowDialog();
         }//end of GetTwoTableProjsDiff
@@ -2134,7 +2134,7 @@ namespace SQLDBCompare
             progressWin.ShowDialog();
 
             projDiffWindow.DisplayStringOnStatusBar();
-            projDiffWindow.m_nProjectType = 2;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_STORED_PROCS;
             Cursor.Current = Cursors.Default;
             projDiffWindow.ShowDialog();
         }//end of GetTwoStoredProcedureProjsDiff

@@ -47,10 +47,9 @@ namespace SQLDBCompare
 		public static string strDefaultUDFOwner2 = "";
 
 		/// <summary>
-		/// The ProjectType of the comparison: 1 tables, 2 stored procedures, 3 views, 4 user
-		/// defined functions, 9 the whole database.
+		/// The ProjectType of the comparison: one object kind, or SQL_ALL for the whole database.
 		/// </summary>
-		public int m_nProjectType = 0;
+		public int m_nProjectType = (int)ProjectType.SQL_NONE;
 
 		private CompareDatabaseOptionDlg m_parentDlg = null;
 		private string m_strLabel1 = "";
