@@ -710,7 +710,7 @@ namespace SQLDBCompare
         /// open, because the tree nodes keep the DMO objects whose text and scripts are read at
         /// compare time.
         /// </summary>
-        private void comboBoxDatabaseName2_SelectedIndexChanged(object obj, System.EventArgs e)
+        private void comboBoxDatabaseName2_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             string strDatabaseName = comboBoxDatabaseName2.Text;
             try
@@ -992,9 +992,9 @@ namespace SQLDBCompare
                 }
                 m_bServer1Changed = false;
             }
-            catch(System.Exception eeee)
+            catch(System.Exception ex)
             {
-                string strMsg = eeee.Message;
+                string strMsg = ex.Message;
                 int nIndex = strMsg.LastIndexOf("]");
                 if(nIndex > 0)
                 {
@@ -1862,7 +1862,7 @@ namespace SQLDBCompare
         public static string GetTableScript(string strFileName, bool bUseDrop, bool bDisplayTrigger, sqldmoTypeLib._Table aTable)
         {
             string strSQL = "";
-            int nTemp = 0;
+            int nScriptType = 0;
             if (strFileName.Length == 0)
             {
                 strFileName = "tempfile.txt";
@@ -1885,28 +1885,28 @@ namespace SQLDBCompare
                 {
                     if (bDisplayTrigger == true)
                     {
-                        nTemp = 532750365;
+                        nScriptType = 532750365;
                     }
                     else
                     {
-                        nTemp = 532750349;
+                        nScriptType = 532750349;
                     }
                 }
                 else
                 {
                     if (bDisplayTrigger == true)
                     {
-                        nTemp = 532750364;
+                        nScriptType = 532750364;
                     }
                     else
                     {
-                        nTemp = 532750348;
+                        nScriptType = 532750348;
                     }
                 }
 
-                int nTemp2 = 2097156;
+                int nScript2Type = 2097156;
 
-                aTable.Script((sqldmoTypeLib.SQLDMO_SCRIPT_TYPE)nTemp, strTempFile, "", (sqldmoTypeLib.SQLDMO_SCRIPT2_TYPE)nTemp2);
+                aTable.Script((sqldmoTypeLib.SQLDMO_SCRIPT_TYPE)nScriptType, strTempFile, "", (sqldmoTypeLib.SQLDMO_SCRIPT2_TYPE)nScript2Type);
 
                 StreamReader sr = new StreamReader(strTempFile, System.Text.Encoding.UTF7);
                 strSQL = sr.ReadToEnd();
@@ -2145,18 +2145,18 @@ namespace SQLDBCompare
         /// </summary>
         private string CreateViewFileFromDatabase(string strFileName, sqldmoTypeLib._View aView)
         {
-            string strTemp = strLocalTempWorkingFolder + strFileName;
+            string strTempFile = strLocalTempWorkingFolder + strFileName;
             if (Directory.Exists(strLocalTempWorkingFolder) == false)
             {
                 Directory.CreateDirectory(strLocalTempWorkingFolder);
             }
-            if (File.Exists(strTemp))
+            if (File.Exists(strTempFile))
             {
-                File.SetAttributes(strTemp, FileAttributes.Normal);
-                File.Delete(strTemp);
+                File.SetAttributes(strTempFile, FileAttributes.Normal);
+                File.Delete(strTempFile);
             }
 
-            FileStream outStrm = new FileStream(strTemp,
+            FileStream outStrm = new FileStream(strTempFile,
                 FileMode.Create, FileAccess.ReadWrite,
                 FileShare.None);
             StreamWriter strWriter = new StreamWriter(outStrm, System.Text.Encoding.UTF7);
@@ -2181,18 +2181,18 @@ namespace SQLDBCompare
         /// </summary>
         private string CreateUserDefinedFunctionFileFromDatabase(string strFileName, sqldmoTypeLib._UserDefinedFunction aUDF)
         {
-            string strTemp = strLocalTempWorkingFolder + strFileName;
+            string strTempFile = strLocalTempWorkingFolder + strFileName;
             if (Directory.Exists(strLocalTempWorkingFolder) == false)
             {
                 Directory.CreateDirectory(strLocalTempWorkingFolder);
             }
-            if (File.Exists(strTemp))
+            if (File.Exists(strTempFile))
             {
-                File.SetAttributes(strTemp, FileAttributes.Normal);
-                File.Delete(strTemp);
+                File.SetAttributes(strTempFile, FileAttributes.Normal);
+                File.Delete(strTempFile);
             }
 
-            FileStream outStrm = new FileStream(strTemp,
+            FileStream outStrm = new FileStream(strTempFile,
                 FileMode.Create, FileAccess.ReadWrite,
                 FileShare.None);
             StreamWriter strWriter = new StreamWriter(outStrm, System.Text.Encoding.UTF7);
@@ -2215,18 +2215,18 @@ namespace SQLDBCompare
         /// </summary>
         private string CreateStoredProcedureFileFromDatabase(string strFileName, sqldmoTypeLib._StoredProcedure aSP)
         {
-            string strTemp = strLocalTempWorkingFolder + strFileName;
+            string strTempFile = strLocalTempWorkingFolder + strFileName;
             if (Directory.Exists(strLocalTempWorkingFolder) == false)
             {
                 Directory.CreateDirectory(strLocalTempWorkingFolder);
             }
-            if (File.Exists(strTemp))
+            if (File.Exists(strTempFile))
             {
-                File.SetAttributes(strTemp, FileAttributes.Normal);
-                File.Delete(strTemp);
+                File.SetAttributes(strTempFile, FileAttributes.Normal);
+                File.Delete(strTempFile);
             }
 
-            FileStream outStrm = new FileStream(strTemp,
+            FileStream outStrm = new FileStream(strTempFile,
                 FileMode.Create, FileAccess.ReadWrite,
                 FileShare.None);
             StreamWriter strWriter = new StreamWriter(outStrm, System.Text.Encoding.UTF7);
@@ -3417,35 +3417,35 @@ namespace SQLDBCompare
             int nCount = -1;
             try
             {
-                string strTemp = strSQL.Trim().ToLower();
-                int nIndex1 = strTemp.IndexOf("where");
-                int nIndex2 = strTemp.IndexOf("order by");
+                string strLowerSQL = strSQL.Trim().ToLower();
+                int nWhereIndex = strLowerSQL.IndexOf("where");
+                int nOrderByIndex = strLowerSQL.IndexOf("order by");
                 string strSelectRecordCount = "SELECT COUNT(*) as 'Exp1' FROM [" + strTableName.Replace("]", "]]") + "]";
-                string strTemp2 = "";
-                if (nIndex2 > 0)
+                string strWhereClause = "";
+                if (nOrderByIndex > 0)
                 {
-                    if (nIndex1 > 0)
+                    if (nWhereIndex > 0)
                     {
-                        strTemp2 = strTemp.Substring(nIndex1, nIndex2 - nIndex1);
+                        strWhereClause = strLowerSQL.Substring(nWhereIndex, nOrderByIndex - nWhereIndex);
                     }
                     else
                     {
-                        strTemp2 = "";
+                        strWhereClause = "";
                     }
                 }
                 else
                 {
-                    if (nIndex1 > 0)
+                    if (nWhereIndex > 0)
                     {
-                        strTemp2 = strTemp.Substring(nIndex1);
+                        strWhereClause = strLowerSQL.Substring(nWhereIndex);
                     }
                     else
                     {
-                        strTemp2 = "";
+                        strWhereClause = "";
                     }
                 }
 
-                strSQL = strSelectRecordCount + " " + strTemp2;
+                strSQL = strSelectRecordCount + " " + strWhereClause;
                 sqldmoTypeLib.QueryResults qr;
                 string strError;
 

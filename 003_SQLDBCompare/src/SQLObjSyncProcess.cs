@@ -337,7 +337,7 @@ namespace SQLDBCompare
         /// it synchronously. Returns true only if Execute completes without throwing.
         /// </summary>
         public bool CopyTableUseDTS(SQLServerConfig SourceServer, SQLServerConfig DestServer,
-            string strSQLObjName, string strSQLObjOwner, bool bCoypStructOnly, int nObjType)
+            string strSQLObjName, string strSQLObjOwner, bool bCopyStructOnly, int nObjType)
         {
             bool bResult = false;
             DTS.Package2Class objPkg = null;
@@ -396,7 +396,7 @@ namespace SQLDBCompare
 
                 // Replace mode overwrites destination rows with the source rows; None copies the
                 // structure only.
-                if (bCoypStructOnly)
+                if (bCopyStructOnly)
                     objTransferTableTask.CopyData = DTS.DTSTransfer_CopyDataOption.DTSTransfer_CopyDataOption_None;
                 else
                     objTransferTableTask.CopyData = DTS.DTSTransfer_CopyDataOption.DTSTransfer_CopyDataOption_Replace;
