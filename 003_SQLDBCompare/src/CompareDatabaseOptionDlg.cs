@@ -1625,7 +1625,7 @@ namespace SQLDBCompare
         {
             if (File.Exists(strDiffFile) == false)
             {
-                MessageBox.Show(("The file " + strDiffFile + " does not exist!"));
+                MessageBox.Show("The file " + strDiffFile + " does not exist!");
                 return;
             }
 
@@ -2286,67 +2286,67 @@ namespace SQLDBCompare
             System.IO.Stream file;
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.server.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.databases.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.database.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.diagram.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.diagram.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.table.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.table.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.view.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.view.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.storedproc.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.storedproc.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.role.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.role.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.rule.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.rule.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.default.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.default.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.userdefdata.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.userdefdata.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.userdeffunc.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.userdeffunc.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
         }//end of InitializeCustomizedControls
         #endregion
 
