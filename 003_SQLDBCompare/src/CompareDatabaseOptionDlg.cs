@@ -76,11 +76,11 @@ namespace SQLDBCompare
         /// <summary>
         /// Uses the GetNodeTypeString codes; 0 means nothing selected.
         /// </summary>
-        public int m_nObject1NodeType = 0;
+        public int m_nObject1NodeType = (int)NodeType.NODE_TYPE_NONE;
         public string m_strObject1Name = "";
         public System.Object m_compareObj1 = null;
 
-        public int m_nObject2NodeType = 0;
+        public int m_nObject2NodeType = (int)NodeType.NODE_TYPE_NONE;
         public string m_strObject2Name = "";
         public object m_compareObj2 = null;
 
@@ -710,7 +710,7 @@ namespace SQLDBCompare
         /// open, because the tree nodes keep the DMO objects whose text and scripts are read at
         /// compare time.
         /// </summary>
-        private void comboBoxDatabaseName2_SelectedIndexChanged(object obj, System.EventArgs e)
+        private void comboBoxDatabaseName2_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             string strDatabaseName = comboBoxDatabaseName2.Text;
             try
@@ -764,7 +764,7 @@ namespace SQLDBCompare
 
             // The old selection pointed into the previous database, so it is cleared even when
             // connecting failed. Compare then reports nothing selected until a node is picked.
-            m_nObject2NodeType = 0;
+            m_nObject2NodeType = (int)NodeType.NODE_TYPE_NONE;
             labelObjectType2.Text = "";
             textBoxCompareObjName2.Text = "";
         }
@@ -817,7 +817,7 @@ namespace SQLDBCompare
             }
 
 
-            m_nObject1NodeType = 0;
+            m_nObject1NodeType = (int)NodeType.NODE_TYPE_NONE;
             labelObjectType1.Text = "";
             textBoxCompareObjName1.Text = "";
 
@@ -992,9 +992,9 @@ namespace SQLDBCompare
                 }
                 m_bServer1Changed = false;
             }
-            catch(System.Exception eeee)
+            catch(System.Exception ex)
             {
-                string strMsg = eeee.Message;
+                string strMsg = ex.Message;
                 int nIndex = strMsg.LastIndexOf("]");
                 if(nIndex > 0)
                 {
@@ -1128,11 +1128,9 @@ namespace SQLDBCompare
                 treeViewLocal.BeginUpdate();
                 treeViewLocal.ImageList=imageList1;
                 treeViewLocal.Nodes.Clear();
-                // The last argument uses the GetNodeTypeString codes: 10 is "Database". The
-                // folders below use odd codes (15, 11, 17, 13) and their items the next even code
-                // (16, 12, 18, 14). Image indexes point into imageList1 in the order
-                // InitializeCustomizedControls adds images, so 2 is the database icon.
-                RayTreeNode rayNode = new RayTreeNode(sqlDatabase.Name, 2, 2, "", 10);
+                // The image indexes are ItemIcon values, which follow the order in which
+                // InitializeCustomizedControls adds the images to imageList1.
+                RayTreeNode rayNode = new RayTreeNode(sqlDatabase.Name, (int)ItemIcon.SQL_DATABASE_ICON, (int)ItemIcon.SQL_DATABASE_ICON, "", (int)NodeType.NODE_DATABASE_PROJ);
                 treeViewLocal.Nodes.Add(rayNode);
 
                 if(rayNode.IsVisible == false)
@@ -1142,9 +1140,8 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 // Stored procedures must stay first; ValidComparingObjectByRefresh reads this
-                // folder as Nodes[0].Nodes[0]. Images 9 and 10 are the two stored-procedure icon
-                // slots.
-                RayTreeNode rayNodeStoredProcs = new RayTreeNode(GetStoredProcedureProjectFolderName(), 9, 9, sqlStoredProcedures, 15);
+                // folder as Nodes[0].Nodes[0].
+                RayTreeNode rayNodeStoredProcs = new RayTreeNode(GetStoredProcedureProjectFolderName(), (int)ItemIcon.SQL_STOREDPROC_FOLDER_ICON, (int)ItemIcon.SQL_STOREDPROC_FOLDER_ICON, sqlStoredProcedures, (int)NodeType.NODE_DATABASE_STORED_PROCS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeStoredProcs);
                 if(rayNodeStoredProcs.IsVisible == false)
                 {
@@ -1159,10 +1156,10 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 10, 10, sqlObject, 16);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, (int)ItemIcon.SQL_STOREDPROC_ICON, (int)ItemIcon.SQL_STOREDPROC_ICON, sqlObject, (int)NodeType.NODE_DATABASE_STORED_PROC);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
-                            rayNode2.ImageIndex = 10;
-                            rayNode2.SelectedImageIndex = 10;
+                            rayNode2.ImageIndex = (int)ItemIcon.SQL_STOREDPROC_ICON;
+                            rayNode2.SelectedImageIndex = (int)ItemIcon.SQL_STOREDPROC_ICON;
                             rayNodeStoredProcs.Nodes.Add(rayNode2);
                         }
                     }
@@ -1170,7 +1167,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for table
-                RayTreeNode rayNodeTables = new RayTreeNode(GetTablesProjectFolderName(), 5, 5, sqlTables, 11);
+                RayTreeNode rayNodeTables = new RayTreeNode(GetTablesProjectFolderName(), (int)ItemIcon.SQL_TABLE_FOLDER_ICON, (int)ItemIcon.SQL_TABLE_FOLDER_ICON, sqlTables, (int)NodeType.NODE_DATABASE_TABLES);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeTables);
                 if(rayNodeTables.IsVisible == false)
                 {
@@ -1186,10 +1183,10 @@ namespace SQLDBCompare
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
 
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 6, 6, sqlObject, 12);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, (int)ItemIcon.SQL_TABLE_ICON, (int)ItemIcon.SQL_TABLE_ICON, sqlObject, (int)NodeType.NODE_DATABASE_TABLE);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
-                            rayNode2.ImageIndex = 6;
-                            rayNode2.SelectedImageIndex = 6;
+                            rayNode2.ImageIndex = (int)ItemIcon.SQL_TABLE_ICON;
+                            rayNode2.SelectedImageIndex = (int)ItemIcon.SQL_TABLE_ICON;
                             rayNodeTables.Nodes.Add(rayNode2);
                         }
                     }
@@ -1197,7 +1194,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for user defined functions
-                RayTreeNode rayNodeUsrDefFuncs = new RayTreeNode(GetUserDefinedFunctionProjectFolderName(), 19, 19, sqlUsrDefFuncs, 17);
+                RayTreeNode rayNodeUsrDefFuncs = new RayTreeNode(GetUserDefinedFunctionProjectFolderName(), (int)ItemIcon.SQL_USERDEFFUNC_FOLDER_ICON, (int)ItemIcon.SQL_USERDEFFUNC_FOLDER_ICON, sqlUsrDefFuncs, (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeUsrDefFuncs);
                 if(rayNodeUsrDefFuncs.IsVisible == false)
                 {
@@ -1212,10 +1209,10 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 20, 20, sqlObject, 18);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, (int)ItemIcon.SQL_USERDEFFUNC_ICON, (int)ItemIcon.SQL_USERDEFFUNC_ICON, sqlObject, (int)NodeType.NODE_DATABASE_USER_DEF_FUNC);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
-                            rayNode2.ImageIndex = 20;
-                            rayNode2.SelectedImageIndex = 20;
+                            rayNode2.ImageIndex = (int)ItemIcon.SQL_USERDEFFUNC_ICON;
+                            rayNode2.SelectedImageIndex = (int)ItemIcon.SQL_USERDEFFUNC_ICON;
                             rayNodeUsrDefFuncs.Nodes.Add(rayNode2);
                         }
                     }
@@ -1223,7 +1220,7 @@ namespace SQLDBCompare
 
                 nValidObjectNumber = 0;
                 //create folder for views
-                RayTreeNode rayNodeViews = new RayTreeNode(GetViewsProjectFolderName(), 7, 7, sqlViews, 13);
+                RayTreeNode rayNodeViews = new RayTreeNode(GetViewsProjectFolderName(), (int)ItemIcon.SQL_VIEW_FOLDER_ICON, (int)ItemIcon.SQL_VIEW_FOLDER_ICON, sqlViews, (int)NodeType.NODE_DATABASE_VIEWS);
                 treeViewLocal.Nodes[0].Nodes.Add(rayNodeViews);
                 if(rayNodeViews.IsVisible == false)
                 {
@@ -1238,10 +1235,10 @@ namespace SQLDBCompare
                         {
                             nValidObjectNumber++;
                             string strFileName = sqlObject.Name;
-                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, 8, 8, sqlObject, 14);
+                            RayTreeNode rayNode2 = new RayTreeNode(strFileName, (int)ItemIcon.SQL_VIEW_ICON, (int)ItemIcon.SQL_VIEW_ICON, sqlObject, (int)NodeType.NODE_DATABASE_VIEW);
                             rayNode2.ForeColor = FILE_COLOR.COLOR_DATABASE_FILE_CHECKEDIN;
-                            rayNode2.ImageIndex = 8;
-                            rayNode2.SelectedImageIndex = 8;
+                            rayNode2.ImageIndex = (int)ItemIcon.SQL_VIEW_ICON;
+                            rayNode2.SelectedImageIndex = (int)ItemIcon.SQL_VIEW_ICON;
                             rayNodeViews.Nodes.Add(rayNode2);
                         }
                     }
@@ -1274,47 +1271,47 @@ namespace SQLDBCompare
         /// </summary>
         public string GetNodeTypeString(int nNodeType)
         {
-            if (nNodeType == 10)
+            if (nNodeType == (int)NodeType.NODE_DATABASE_PROJ)
             {
                 return "Database";
             }
-            else if (nNodeType == 11)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_TABLES)
             {
                 return "Tables";
             }
-            else if (nNodeType == 12)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_TABLE)
             {
                 return "Table";
             }
-            else if (nNodeType == 13)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_VIEWS)
             {
                 return "Views";
             }
-            else if (nNodeType == 14)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_VIEW)
             {
                 return "View";
             }
-            else if (nNodeType == 15)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_STORED_PROCS)
             {
                 return "Stored Procedures";
             }
-            else if (nNodeType == 16)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_STORED_PROC)
             {
                 return "Stored Procedure";
             }
-            else if (nNodeType == 17)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS)
             {
                 return "User Defined Functions";
             }
-            else if (nNodeType == 18)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC)
             {
                 return "User Defined Function";
             }
-            else if (nNodeType == 19)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_DATA_TYPES)
             {
                 return "User Defined Data Types";
             }
-            else if (nNodeType == 20)
+            else if (nNodeType == (int)NodeType.NODE_DATABASE_USER_DEF_DATA_TYPE)
             {
                 return "User Defined Data Type";
             }
@@ -1380,7 +1377,7 @@ namespace SQLDBCompare
                 MessageBox.Show(this, "The two selected comparing objects are of different types!", "Warning", MessageBoxButtons.OK);
                 return;
             }
-            if (m_nObject1NodeType == 0)
+            if (m_nObject1NodeType == (int)NodeType.NODE_TYPE_NONE)
             {
                 MessageBox.Show(this, "No comparing objects are selected!", "Warning", MessageBoxButtons.OK);
                 return;
@@ -1481,17 +1478,17 @@ namespace SQLDBCompare
                 File.Delete(strOutFile);
             }
 
-            if (m_nObject1NodeType == 10)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_PROJ)
             {
                 GetTwoProjectsDiff();
             }
 
-            if (m_nObject1NodeType == 11)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_TABLES)
             {
                 GetTwoTableProjsDiff();
             }
 
-            if (m_nObject1NodeType == 12)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_TABLE)
             {
                 TableCompareOptionDlg tblCompareDlg = new TableCompareOptionDlg();
                 DialogResult dlgResult1 = tblCompareDlg.ShowDialog();
@@ -1539,12 +1536,12 @@ namespace SQLDBCompare
                 }//end of if(dlgResult1 == DialogResult.OK) 
             }//end if table
 
-            if (m_nObject1NodeType == 13)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_VIEWS)
             {
                 GetTwoViewProjsDiff();
             }
 
-            if (m_nObject1NodeType == 14)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_VIEW)
             {
                 if (!m_strObject1Name.Trim().ToLower().Equals(m_strObject2Name.Trim().ToLower()))
                 {
@@ -1563,12 +1560,12 @@ namespace SQLDBCompare
                 }
             }
 
-            if (m_nObject1NodeType == 15)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_STORED_PROCS)
             {
                 GetTwoStoredProcedureProjsDiff();
             }
 
-            if (m_nObject1NodeType == 16)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_STORED_PROC)
             {
                 if (!m_strObject1Name.Trim().ToLower().Equals(m_strObject2Name.Trim().ToLower()))
                 {
@@ -1587,12 +1584,12 @@ namespace SQLDBCompare
                 }
             }
 
-            if (m_nObject1NodeType == 17)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS)
             {
                 GetTwoUserDefinedFuncsProjDiff();
             }
 
-            if (m_nObject1NodeType == 18)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC)
             {
                 if (!m_strObject1Name.Trim().ToLower().Equals(m_strObject2Name.Trim().ToLower()))
                 {
@@ -1611,7 +1608,7 @@ namespace SQLDBCompare
                 }
             }
 
-            if (m_nObject1NodeType == 20)
+            if (m_nObject1NodeType == (int)NodeType.NODE_DATABASE_USER_DEF_DATA_TYPE)
             {
                 strDiffType = "User Defined Data Type";
                 return;
@@ -1628,7 +1625,7 @@ namespace SQLDBCompare
         {
             if (File.Exists(strDiffFile) == false)
             {
-                MessageBox.Show(("The file " + strDiffFile + " does not exist!"));
+                MessageBox.Show("The file " + strDiffFile + " does not exist!");
                 return;
             }
 
@@ -1865,7 +1862,7 @@ namespace SQLDBCompare
         public static string GetTableScript(string strFileName, bool bUseDrop, bool bDisplayTrigger, sqldmoTypeLib._Table aTable)
         {
             string strSQL = "";
-            int nTemp = 0;
+            int nScriptType = 0;
             if (strFileName.Length == 0)
             {
                 strFileName = "tempfile.txt";
@@ -1888,28 +1885,28 @@ namespace SQLDBCompare
                 {
                     if (bDisplayTrigger == true)
                     {
-                        nTemp = 532750365;
+                        nScriptType = 532750365;
                     }
                     else
                     {
-                        nTemp = 532750349;
+                        nScriptType = 532750349;
                     }
                 }
                 else
                 {
                     if (bDisplayTrigger == true)
                     {
-                        nTemp = 532750364;
+                        nScriptType = 532750364;
                     }
                     else
                     {
-                        nTemp = 532750348;
+                        nScriptType = 532750348;
                     }
                 }
 
-                int nTemp2 = 2097156;
+                int nScript2Type = 2097156;
 
-                aTable.Script((sqldmoTypeLib.SQLDMO_SCRIPT_TYPE)nTemp, strTempFile, "", (sqldmoTypeLib.SQLDMO_SCRIPT2_TYPE)nTemp2);
+                aTable.Script((sqldmoTypeLib.SQLDMO_SCRIPT_TYPE)nScriptType, strTempFile, "", (sqldmoTypeLib.SQLDMO_SCRIPT2_TYPE)nScript2Type);
 
                 StreamReader sr = new StreamReader(strTempFile, System.Text.Encoding.UTF7);
                 strSQL = sr.ReadToEnd();
@@ -1970,7 +1967,7 @@ namespace SQLDBCompare
 
             projDiffWindow.DisplayStringOnStatusBar();
             Cursor.Current = Cursors.Default;
-            projDiffWindow.m_nProjectType = 9;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_ALL;
             projDiffWindow.ShowDialog();
         }//end of GetTwoProjectsDiff
 
@@ -2001,7 +1998,7 @@ namespace SQLDBCompare
             progressWin.ShowDialog();
 
             projDiffWindow.DisplayStringOnStatusBar();
-            projDiffWindow.m_nProjectType = 3;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_VIEWS;
             Cursor.Current = Cursors.Default;
             projDiffWindow.ShowDialog();
 
@@ -2028,7 +2025,7 @@ namespace SQLDBCompare
             }
            
             bool bIsDisplayTable = false;
-            if(nNodeType == 12)
+            if(nNodeType == (int)NodeType.NODE_DATABASE_TABLE)
             {
                 bIsDisplayTable = true;
             }
@@ -2071,7 +2068,7 @@ namespace SQLDBCompare
             progressWin.ShowDialog();
 
             projDiffWindow.DisplayStringOnStatusBar();
-            projDiffWindow.m_nProjectType = 4;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_UDFS;
             Cursor.Current = Cursors.Default;
             projDiffWindow.ShowDialog();
         }//end of GetTwoUserDefinedFuncsProjDiff
@@ -2104,7 +2101,7 @@ namespace SQLDBCompare
             progressWin.ShowDialog();
 
             projDiffWindow.DisplayStringOnStatusBar();
-            projDiffWindow.m_nProjectType = 1;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_TABLES;
             Cursor.Current = Cursors.Default;
             projDiffWindow.ShowDialog();
         }//end of GetTwoTableProjsDiff
@@ -2137,7 +2134,7 @@ namespace SQLDBCompare
             progressWin.ShowDialog();
 
             projDiffWindow.DisplayStringOnStatusBar();
-            projDiffWindow.m_nProjectType = 2;
+            projDiffWindow.m_nProjectType = (int)ProjectType.SQL_STORED_PROCS;
             Cursor.Current = Cursors.Default;
             projDiffWindow.ShowDialog();
         }//end of GetTwoStoredProcedureProjsDiff
@@ -2148,18 +2145,18 @@ namespace SQLDBCompare
         /// </summary>
         private string CreateViewFileFromDatabase(string strFileName, sqldmoTypeLib._View aView)
         {
-            string strTemp = strLocalTempWorkingFolder + strFileName;
+            string strTempFile = strLocalTempWorkingFolder + strFileName;
             if (Directory.Exists(strLocalTempWorkingFolder) == false)
             {
                 Directory.CreateDirectory(strLocalTempWorkingFolder);
             }
-            if (File.Exists(strTemp))
+            if (File.Exists(strTempFile))
             {
-                File.SetAttributes(strTemp, FileAttributes.Normal);
-                File.Delete(strTemp);
+                File.SetAttributes(strTempFile, FileAttributes.Normal);
+                File.Delete(strTempFile);
             }
 
-            FileStream outStrm = new FileStream(strTemp,
+            FileStream outStrm = new FileStream(strTempFile,
                 FileMode.Create, FileAccess.ReadWrite,
                 FileShare.None);
             StreamWriter strWriter = new StreamWriter(outStrm, System.Text.Encoding.UTF7);
@@ -2184,18 +2181,18 @@ namespace SQLDBCompare
         /// </summary>
         private string CreateUserDefinedFunctionFileFromDatabase(string strFileName, sqldmoTypeLib._UserDefinedFunction aUDF)
         {
-            string strTemp = strLocalTempWorkingFolder + strFileName;
+            string strTempFile = strLocalTempWorkingFolder + strFileName;
             if (Directory.Exists(strLocalTempWorkingFolder) == false)
             {
                 Directory.CreateDirectory(strLocalTempWorkingFolder);
             }
-            if (File.Exists(strTemp))
+            if (File.Exists(strTempFile))
             {
-                File.SetAttributes(strTemp, FileAttributes.Normal);
-                File.Delete(strTemp);
+                File.SetAttributes(strTempFile, FileAttributes.Normal);
+                File.Delete(strTempFile);
             }
 
-            FileStream outStrm = new FileStream(strTemp,
+            FileStream outStrm = new FileStream(strTempFile,
                 FileMode.Create, FileAccess.ReadWrite,
                 FileShare.None);
             StreamWriter strWriter = new StreamWriter(outStrm, System.Text.Encoding.UTF7);
@@ -2218,18 +2215,18 @@ namespace SQLDBCompare
         /// </summary>
         private string CreateStoredProcedureFileFromDatabase(string strFileName, sqldmoTypeLib._StoredProcedure aSP)
         {
-            string strTemp = strLocalTempWorkingFolder + strFileName;
+            string strTempFile = strLocalTempWorkingFolder + strFileName;
             if (Directory.Exists(strLocalTempWorkingFolder) == false)
             {
                 Directory.CreateDirectory(strLocalTempWorkingFolder);
             }
-            if (File.Exists(strTemp))
+            if (File.Exists(strTempFile))
             {
-                File.SetAttributes(strTemp, FileAttributes.Normal);
-                File.Delete(strTemp);
+                File.SetAttributes(strTempFile, FileAttributes.Normal);
+                File.Delete(strTempFile);
             }
 
-            FileStream outStrm = new FileStream(strTemp,
+            FileStream outStrm = new FileStream(strTempFile,
                 FileMode.Create, FileAccess.ReadWrite,
                 FileShare.None);
             StreamWriter strWriter = new StreamWriter(outStrm, System.Text.Encoding.UTF7);
@@ -2274,7 +2271,8 @@ namespace SQLDBCompare
 
         #region Initialized ImageList
         /// <summary>
-        /// The order of Add calls sets the image indexes used in LoadSQLDatabase. Counting from 0:
+        /// The order of Add calls sets the image indexes used in LoadSQLDatabase, the ItemIcon
+        /// values. Counting from 0:
         /// server, databases, database (2), diagram ×2, table (5, 6), view (7, 8), stored procedure
         /// (9, 10), role ×2, rule ×2, default ×2, user defined data type (17, 18), user defined
         /// function (19, 20). Inserting or removing an image shifts every later index. Each
@@ -2288,67 +2286,67 @@ namespace SQLDBCompare
             System.IO.Stream file;
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.server.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.databases.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.database.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.diagram.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.diagram.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.table.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.table.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.view.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.view.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.storedproc.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.storedproc.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.role.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.role.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.rule.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.rule.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.default.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.default.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.userdefdata.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.userdefdata.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.userdeffunc.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
 
             file = thisExe.GetManifestResourceStream("SQLDBCompare.userdeffunc.ico");
-            imageList1.Images.Add((Bitmap.FromStream(file)));
+            imageList1.Images.Add(Bitmap.FromStream(file));
         }//end of InitializeCustomizedControls
         #endregion
 
@@ -2722,35 +2720,35 @@ namespace SQLDBCompare
 
             // Whole-database and folder selections always succeed; they map to the root or to the
             // fixed folder positions built by LoadSQLDatabase.
-            if (nNodeType1 == 10)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_PROJ)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0];
                 bRet1 = true;
                 bRet2 = true;
             }
-            if (nNodeType1 == 15)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_STORED_PROCS)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0].Nodes[0];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0].Nodes[0];
                 bRet1 = true;
                 bRet2 = true;
             }
-            if (nNodeType1 == 11)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_TABLES)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0].Nodes[1];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0].Nodes[1];
                 bRet1 = true;
                 bRet2 = true;
             }
-            if (nNodeType1 == 17)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_USER_DEF_FUNCS)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0].Nodes[2];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0].Nodes[2];
                 bRet1 = true;
                 bRet2 = true;
             }
-            if (nNodeType1 == 13)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_VIEWS)
             {
                 treeViewDatabase1.SelectedNode = treeViewDatabase1.Nodes[0].Nodes[3];
                 treeViewDatabase2.SelectedNode = treeViewDatabase2.Nodes[0].Nodes[3];
@@ -2760,7 +2758,7 @@ namespace SQLDBCompare
 
             // Single objects are matched by name, ignoring case, inside their folder. A side that
             // is not found gets its own warning, and the method returns false.
-            if (nNodeType1 == 16)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_STORED_PROC)
             {
                 RayTreeNode myTreeNodes1 = (RayTreeNode)treeViewDatabase1.Nodes[0].Nodes[0];
                 foreach (RayTreeNode node in myTreeNodes1.Nodes)
@@ -2793,7 +2791,7 @@ namespace SQLDBCompare
                 }
             }
 
-            if (nNodeType1 == 12)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_TABLE)
             {
                 RayTreeNode myTreeNodes1 = (RayTreeNode)treeViewDatabase1.Nodes[0].Nodes[1];
                 foreach (RayTreeNode node in myTreeNodes1.Nodes)
@@ -2826,7 +2824,7 @@ namespace SQLDBCompare
                 }
             }
 
-            if (nNodeType1 == 18)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_USER_DEF_FUNC)
             {
                 RayTreeNode myTreeNodes1 = (RayTreeNode)treeViewDatabase1.Nodes[0].Nodes[2];
                 foreach (RayTreeNode node in myTreeNodes1.Nodes)
@@ -2859,7 +2857,7 @@ namespace SQLDBCompare
                 }
             }
 
-            if (nNodeType1 == 14)
+            if (nNodeType1 == (int)NodeType.NODE_DATABASE_VIEW)
             {
                 RayTreeNode myTreeNodes1 = (RayTreeNode)treeViewDatabase1.Nodes[0].Nodes[3];
                 foreach (RayTreeNode node in myTreeNodes1.Nodes)
@@ -3419,35 +3417,35 @@ namespace SQLDBCompare
             int nCount = -1;
             try
             {
-                string strTemp = strSQL.Trim().ToLower();
-                int nIndex1 = strTemp.IndexOf("where");
-                int nIndex2 = strTemp.IndexOf("order by");
+                string strLowerSQL = strSQL.Trim().ToLower();
+                int nWhereIndex = strLowerSQL.IndexOf("where");
+                int nOrderByIndex = strLowerSQL.IndexOf("order by");
                 string strSelectRecordCount = "SELECT COUNT(*) as 'Exp1' FROM [" + strTableName.Replace("]", "]]") + "]";
-                string strTemp2 = "";
-                if (nIndex2 > 0)
+                string strWhereClause = "";
+                if (nOrderByIndex > 0)
                 {
-                    if (nIndex1 > 0)
+                    if (nWhereIndex > 0)
                     {
-                        strTemp2 = strTemp.Substring(nIndex1, nIndex2 - nIndex1);
+                        strWhereClause = strLowerSQL.Substring(nWhereIndex, nOrderByIndex - nWhereIndex);
                     }
                     else
                     {
-                        strTemp2 = "";
+                        strWhereClause = "";
                     }
                 }
                 else
                 {
-                    if (nIndex1 > 0)
+                    if (nWhereIndex > 0)
                     {
-                        strTemp2 = strTemp.Substring(nIndex1);
+                        strWhereClause = strLowerSQL.Substring(nWhereIndex);
                     }
                     else
                     {
-                        strTemp2 = "";
+                        strWhereClause = "";
                     }
                 }
 
-                strSQL = strSelectRecordCount + " " + strTemp2;
+                strSQL = strSelectRecordCount + " " + strWhereClause;
                 sqldmoTypeLib.QueryResults qr;
                 string strError;
 
