@@ -13,7 +13,7 @@ namespace DTS
     /// </summary>
     [ComImport()]
     [Guid("10020910-EB1C-11CF-AE6E-00AA004A34D5")]
-    [TypeLibType((short) 0x10c0)]
+    [TypeLibType(0x10c0)]
     public interface BulkInsertTask : IDTSStdObject
     {
         /// <summary>
@@ -93,7 +93,7 @@ namespace DTS
     /// </summary>
     [ComImport()]
     [Guid("10020405-EB1C-11CF-AE6E-00AA004A34D5")]
-    [TypeLibType((short) 0x10c0)]
+    [TypeLibType(0x10c0)]
     public interface Column : IDTSStdObject
     {
         [DispId(2)]
@@ -130,7 +130,7 @@ namespace DTS
     /// </summary>
     [ComImport()]
     [Guid("10020402-EB1C-11CF-AE6E-00AA004A34D5")]
-    [TypeLibType((short) 0x10c0)]
+    [TypeLibType(0x10c0)]
     [DefaultMember("Item")]
     public interface Columns : IDTSStdObject, IEnumerable
     {
@@ -149,7 +149,7 @@ namespace DTS
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]
-        [TypeLibFunc((short) 1)]
+        [TypeLibFunc(1)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
         [DispId(5)]

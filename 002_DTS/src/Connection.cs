@@ -7,7 +7,7 @@ namespace DTS {
     /// Connection Interface
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short) (4288)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4288)]
     [System.Runtime.InteropServices.GuidAttribute("10020C06-EB1C-11CF-AE6E-00AA004A34D5")]
     public interface Connection : IDTSStdObject {
         
@@ -280,7 +280,7 @@ namespace DTS {
         [System.Runtime.InteropServices.DispIdAttribute(26)]
         bool UseDSL {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-            [System.Runtime.InteropServices.TypeLibFuncAttribute(((short) (64)))]
+            [System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
             [System.Runtime.InteropServices.DispIdAttribute(26)]
             get;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -305,7 +305,7 @@ namespace DTS {
     /// Connection2 Interface
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short) (4288)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4288)]
     [System.Runtime.InteropServices.GuidAttribute("10020C07-EB1C-11CF-AE6E-00AA004A34D5")]
     public interface Connection2 : IDTSStdObject {
         
@@ -578,7 +578,7 @@ namespace DTS {
         [System.Runtime.InteropServices.DispIdAttribute(26)]
         bool UseDSL {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-            [System.Runtime.InteropServices.TypeLibFuncAttribute(((short) (64)))]
+            [System.Runtime.InteropServices.TypeLibFuncAttribute(64)]
             [System.Runtime.InteropServices.DispIdAttribute(26)]
             get;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -608,7 +608,7 @@ namespace DTS {
     /// Connections Interface
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short) (4288)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4288)]
     [System.Runtime.InteropServices.GuidAttribute("10020C05-EB1C-11CF-AE6E-00AA004A34D5")]
     [System.Reflection.DefaultMemberAttribute("Item")]
     public interface Connections : IDTSStdObject, System.Collections.IEnumerable {
@@ -634,7 +634,7 @@ namespace DTS {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
-        [System.Runtime.InteropServices.TypeLibFuncAttribute(((short) (1)))]
+        [System.Runtime.InteropServices.TypeLibFuncAttribute(1)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         System.Collections.IEnumerator GetEnumerator();
         

@@ -8,7 +8,7 @@ namespace DTS {
     /// order, so members must keep this declaration order and their DispIds; reordering or
     /// inserting members breaks calls on early-bound clients.
     /// </summary>
-    [TypeLibType(((short)4288))]
+    [TypeLibType(4288)]
     [Guid("10020908-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport]
     public interface DataPumpTask : IDTSStdObject {

@@ -13,7 +13,7 @@ namespace DTS
     /// interfaces. The source-interface string is a double-null-terminated list naming the events
     /// surfaced through PackageEvents_Event. Late-bound default-member access resolves to Steps.
     /// </summary>
-    [TypeLibType((short) 2), DefaultMember("Steps"), ComImport, Guid("10020200-EB1C-11CF-AE6E-00AA004A34D5"), ClassInterface((short) 0), ComSourceInterfaces("DTS.PackageEvents\0\0")]
+    [TypeLibType(2), DefaultMember("Steps"), ComImport, Guid("10020200-EB1C-11CF-AE6E-00AA004A34D5"), ClassInterface((short) 0), ComSourceInterfaces("DTS.PackageEvents\0\0")]
     public class PackageClass : _Package, Package, PackageEvents_Event, _Package2
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace DTS {
     /// </summary>
     [Guid("10020001-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     [DefaultMember("Item")]
     public interface Properties : IDTSStdObject, IEnumerable {
 
@@ -40,7 +40,7 @@ namespace DTS {
         /// IEnumerator, and changing this DispId or marshaler breaks enumeration.
         /// </summary>
         [DispId(-4)]
-        [TypeLibFunc(((short)(1)))]
+        [TypeLibFunc(1)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImpl(MethodImplOptions.InternalCall)]
         new System.Collections.IEnumerator GetEnumerator();
@@ -58,7 +58,7 @@ namespace DTS {
     /// </summary>
     [Guid("10021005-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     public interface PropertyBag : IDTSStdObject {
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace DTS {
 
     [Guid("10020002-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     [DefaultMember("Value")]
     public interface Property : IDTSStdObject {
 
@@ -165,7 +165,7 @@ namespace DTS {
     [Guid("10020201-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
     [ClassInterface(ClassInterfaceType.None)]
-    [TypeLibType(((short)(2)))]
+    [TypeLibType(2)]
     public class PropertiesProviderClass : _PropertiesProvider, PropertiesProvider {
 
         [DispId(100)]
@@ -177,7 +177,7 @@ namespace DTS {
 
     [Guid("10030301-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     [DefaultMember("Item")]
     public interface ScriptingLanguageInfos : IDTSStdObject, IEnumerable {
 
@@ -204,7 +204,7 @@ namespace DTS {
         /// and on the enumerator marshaler that adapts IEnumVARIANT.
         /// </summary>
         [DispId(-4)]
-        [TypeLibFunc(((short)(1)))]
+        [TypeLibFunc(1)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImpl(MethodImplOptions.InternalCall)]
         new System.Collections.IEnumerator GetEnumerator();
@@ -239,7 +239,7 @@ namespace DTS {
 
     [Guid("10030310-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     public interface ScriptingLanguageInfo : IDTSStdObject {
 
         [DispId(2)]
@@ -301,7 +301,7 @@ namespace DTS {
 
     [Guid("10020F06-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     public interface SavedPackageInfo : IDTSStdObject {
 
         [DispId(10)]
@@ -360,7 +360,7 @@ namespace DTS {
 
     [Guid("10020F05-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     [DefaultMember("Item")]
     public interface SavedPackageInfos : IDTSStdObject, IEnumerable {
 
@@ -379,7 +379,7 @@ namespace DTS {
         /// marshaler together or foreach fails at run time.
         /// </summary>
         [DispId(-4)]
-        [TypeLibFunc(((short)(1)))]
+        [TypeLibFunc(1)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImpl(MethodImplOptions.InternalCall)]
         new System.Collections.IEnumerator GetEnumerator();
@@ -394,7 +394,7 @@ namespace DTS {
 
     [Guid("1002090F-EB1C-11CF-AE6E-00AA004A34D5")]
     [ComImport()]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(4288)]
     public interface SendMailTask : IDTSStdObject {
 
         [DispId(7)]

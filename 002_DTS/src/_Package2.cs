@@ -85,12 +85,12 @@ namespace DTS
         /// still hold vtable slots, so they must stay where they are.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc((short)64)]
+        [TypeLibFunc(64)]
         [DispId(117)]
         void StartPreparationForStepsExecutingOnMainThread();
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(118)]
-        [TypeLibFunc((short)64)]
+        [TypeLibFunc(64)]
         void EndPreparationForStepsExecutingOnMainThread();
         /// <summary>
         /// Apart from a leading NewName, the parameters follow SaveToSQLServer in the same order
