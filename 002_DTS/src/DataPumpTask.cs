@@ -260,7 +260,7 @@ namespace DTS {
         }
         /// <summary>
         /// Marshalled like UseFastLoad; the two flags are declared separately and no dependency
-        /// between them is shown here.
+        /// between them is stated here.
         /// </summary>
         [DispId(0x23)]
         bool AllowIdentityInserts {

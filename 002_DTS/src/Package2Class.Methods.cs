@@ -93,7 +93,7 @@ namespace DTS
         public virtual extern SavedPackageInfos GetSavedPackageInfos([MarshalAs(UnmanagedType.BStr), In] string UNCFile);
         /// <summary>
         /// Releases the native package's internal state; further calls on this object after
-        /// UnInitialize are not covered by anything shown here.
+        /// UnInitialize are not covered by these declarations.
         /// </summary>
         [DispId(111)]
         public virtual extern void UnInitialize();

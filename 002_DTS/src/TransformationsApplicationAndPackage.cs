@@ -71,8 +71,8 @@ namespace DTS {
         void Insert([In()] [MarshalAs(UnmanagedType.Struct)] object Position, [In()] [MarshalAs(UnmanagedType.Interface)] TransformationSet Object);
         
         /// <summary>
-        /// Creates a set from the ID string passed as bstrID and returns it. Per the shown
-        /// signature, it is not placed in the collection here; Add or Insert does that.
+        /// Creates a set from the ID string passed as bstrID and returns it. As the signature
+        /// shows, it is not placed in the collection here; Add or Insert does that.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(103)]
