@@ -1,4 +1,4 @@
-// Stand-in declarations: the DTS types that the interop files of 002_DTS and SQLObjSyncProcess
+// Stand-in declarations: the DTS types that the DTS project's interop files and SQLObjSyncProcess
 // name but nobody declares. The DTS library cannot be had here, so these are plain interfaces and
 // enums with only the members and values the code uses, compiled into the DTS assembly.
 

@@ -1,5 +1,5 @@
 // Stand-in part of the DTS package coclass: the Steps, Tasks and FailOnError members that
-// SQLObjSyncProcess uses and 002_DTS/src/Package2Class.Methods.cs does not declare. Like the rest of the
+// SQLObjSyncProcess uses and DTS/src/Package2Class.Methods.cs does not declare. Like the rest of the
 // class they are extern and reach only a registered DTS server, which cannot be had here.
 
 using System;
